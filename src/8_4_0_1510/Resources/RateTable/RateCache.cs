@@ -1,0 +1,78 @@
+using Welririx.Core;
+using Welririx.Core.Data;
+using System.Collections.Generic;
+using Welririx.Core.AccessControl;
+using Welririx.Core.Business.Queries;
+using Welririx.Utility.Exceptions;
+using System.Collections;
+using Welririx.Core.Business;
+
+
+namespace Welririx.Resources.RateTable
+{
+    public class RateCache
+    {
+        private readonly IDictionary<int, RateTableSetupCache> _rateCodeCache;
+        private IRateCode _rateCode;
+
+        public RateCache()
+        {
+            _rateCodeCache = new Dictionary<int, RateTableSetupCache>();
+        }
+
+        public void Clear()
+        {
+            lock (_rateCodeCache)
+            {
+                _rateCodeCache.Clear();
+            }
+        }
+
+        public RateTableSetupCache GetRateTable(IRateCode code)
+        {
+            _rateCode = code;
+            return GetRateTable(code.RateCodeKey);
+        }
+
+        public RateTableSetupCache GetRateTable(int rateCode)
+        {
+            if (rateCode <= 1)
+            {
+                var result = new Result(-1L, ResultSeverity.Error, "Unable to get effective setups for the rate code of " + rateCode);
+                result.Assert();
+            }
+
+            if (!_rateCodeCache.ContainsKey(rateCode))
+            {
+                lock (_rateCodeCache)
+                {
+                    if (!_rateCodeCache.ContainsKey(rateCode))
+                    {
+                        _rateCodeCache.Add(rateCode, new RateTableSetupCache(_rateCode));
+                    }
+                }
+            }
+
+            return _rateCodeCache[rateCode];
+        }
+
+        public void RemoveRateTable(IRateCode code)
+        {
+            RemoveRateTable(code.RateCodeKey);
+        }
+
+        public void RemoveRateTable(int rateCode)
+        {
+            if (_rateCodeCache.ContainsKey(rateCode))
+            {
+                lock (_rateCodeCache)
+                {
+                    if (_rateCodeCache.ContainsKey(rateCode))
+                    {
+                        _rateCodeCache.Remove(rateCode);
+                    }
+                }
+            }
+        }
+    }
+}

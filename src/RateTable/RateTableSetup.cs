@@ -616,7 +616,7 @@ namespace Welririx.Resources.RateTable
                 result += BeforeDetailCalculation(rateTableDetail);
                 if (result.IsSuccess)
                 {
-                    result += rateTableDetail.CalculateNodeChargeAmount(ValueFormulaComponent, CurrentProcess.NumberEffectiveDays, ref isMinAppliedIndividualNode, ref chargeAmount, ref resultCharge, ref calcDetail);
+                    result += rateTableDetail.CalculateNodeChargeAmount(ValueFormulaComponent, CurrentProcess.NumberEffectiveDays, ref isMinAppliedIndividualNode, ref chargeAmount, ref resultCharge, out calcDetail);
                 }
                 if (result.IsSuccess)
                 {

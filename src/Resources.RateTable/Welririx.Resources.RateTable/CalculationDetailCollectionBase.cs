@@ -5,6 +5,7 @@ namespace Welririx.Resources.RateTable
 	using System.ComponentModel;
 	using Welririx.Core;
 	using Welririx.Core.Business;
+	using ComponentCollection = Welririx.Core.Business.ComponentCollection;
 	using Welririx.Core.Data;
 	using Welririx.Core.Util;
 

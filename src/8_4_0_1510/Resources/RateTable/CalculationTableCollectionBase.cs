@@ -6,6 +6,8 @@ using Welririx.Core;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
+using ComponentCollection = Welririx.Core.Business.ComponentCollection;
+using Component = Welririx.Core.Business.Component;
 using Welririx.Core.Data;
 using Welririx.Core.Data.Paging;
 using Welririx.Core.Diagnostics;

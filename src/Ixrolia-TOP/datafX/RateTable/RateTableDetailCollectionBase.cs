@@ -8,6 +8,7 @@ using Welririx.Core;
 using Welririx.CommonUtil;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
+using ComponentCollection = Welririx.Core.Business.ComponentCollection;
 using Welririx.Core.Security;
 using Welririx.Localization;
 using Welririx.Core.Data;

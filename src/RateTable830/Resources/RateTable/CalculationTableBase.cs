@@ -6,6 +6,8 @@ using System.CodeDom.Compiler;
 using Welririx.Core;
 using Welririx.Core.Data;
 using Welririx.Core.Business;
+using Component = Welririx.Core.Business.Component;
+using IComponent = Welririx.Core.Business.IComponent;
 using Welririx.Core.Utility;
 using Welririx.Common;
 using Welririx.Common.Utility;

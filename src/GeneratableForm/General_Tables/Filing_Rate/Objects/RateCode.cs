@@ -69,7 +69,7 @@ namespace Welririx.Resources.RateTable
 
             if (result.IsSuccess)
             {
-                key.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.RateCode", ComparisonOperator.Equals, p_rateCode));
+                key.Add(new IDOperativeByCommonID(_productFamily, "RateCode.RateCode", ComparisonOperator.Equals, p_rateCode));
                 result += Load(key);
             }
 
@@ -91,14 +91,14 @@ namespace Welririx.Resources.RateTable
             DBOperativeCollection key = new DBOperativeCollection();
             DBOperativeCollection search = new DBOperativeCollection();
 
-            key.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.RateCodeKey"));
-            search.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.CodeType", ComparisonOperator.Equals, p_codeType));
+            key.Add(new IDOperativeByCommonID(_productFamily, "RateCode.RateCodeKey"));
+            search.Add(new IDOperativeByCommonID(_productFamily, "RateCode.CodeType", ComparisonOperator.Equals, p_codeType));
 
             SchemaLoader loader = new SchemaLoader(UserInfo.GetProvider());
             CDBSchema pSchema = new CDBSchema();
             DataSource datasource = new DataSource();
 
-            result += loader.GenerateSchemaByCommonID(RateCode._productFamily, "RateCode", ref pSchema);
+            result += loader.GenerateSchemaByCommonID(_productFamily, "RateCode", ref pSchema);
             if (result.IsSuccess)
                 result += datasource.Init(pSchema, UserInfo.GetProvider());
             
@@ -124,19 +124,19 @@ namespace Welririx.Resources.RateTable
             try
             {
                 DBOperativeCollection select = new DBOperativeCollection();
-                select.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.RateCodeKey"));
-                select.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.RateCodeCategory"));
-                select.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.CodeType"));
+                select.Add(new IDOperativeByCommonID(_productFamily, "RateCode.RateCodeKey"));
+                select.Add(new IDOperativeByCommonID(_productFamily, "RateCode.RateCodeCategory"));
+                select.Add(new IDOperativeByCommonID(_productFamily, "RateCode.CodeType"));
 
                 DBOperativeCollection search = new DBOperativeCollection();
 
                 if (p_keyword.Contains("%"))
                 {
-                    search.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.RateCode", ComparisonOperator.Like, p_keyword));
+                    search.Add(new IDOperativeByCommonID(_productFamily, "RateCode.RateCode", ComparisonOperator.Like, p_keyword));
                 }
                 else
                 {
-                    search.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.RateCode", ComparisonOperator.EqualsCaseInsensitive, p_keyword));
+                    search.Add(new IDOperativeByCommonID(_productFamily, "RateCode.RateCode", ComparisonOperator.EqualsCaseInsensitive, p_keyword));
                 }
                 result = DataSrc.Select(select, search, null, out ds);
             }
@@ -158,19 +158,19 @@ namespace Welririx.Resources.RateTable
             try
             {
                 DBOperativeCollection select = new DBOperativeCollection();
-                select.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.RateCodeKey"));
-                select.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.RateCodeCategory"));
-                select.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.CodeType"));
+                select.Add(new IDOperativeByCommonID(_productFamily, "RateCode.RateCodeKey"));
+                select.Add(new IDOperativeByCommonID(_productFamily, "RateCode.RateCodeCategory"));
+                select.Add(new IDOperativeByCommonID(_productFamily, "RateCode.CodeType"));
 
                 DBOperativeCollection search = new DBOperativeCollection();
 
                 if (p_keyword.Contains("%"))
                 {
-                    search.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.Description", ComparisonOperator.Like, p_keyword));
+                    search.Add(new IDOperativeByCommonID(_productFamily, "RateCode.Description", ComparisonOperator.Like, p_keyword));
                 }
                 else
                 {
-                    search.Add(new IDOperativeByCommonID(RateCode._productFamily, "RateCode.Description", ComparisonOperator.EqualsCaseInsensitive, p_keyword));
+                    search.Add(new IDOperativeByCommonID(_productFamily, "RateCode.Description", ComparisonOperator.EqualsCaseInsensitive, p_keyword));
                 }
                 result = DataSrc.Select(select, search, null, out ds);
             }

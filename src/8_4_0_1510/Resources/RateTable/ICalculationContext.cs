@@ -1,0 +1,17 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+using Welririx.Core;
+using Welririx.Core.Business;
+using Welririx.Core.Data;
+
+namespace Welririx.Resources.RateTable
+{
+	public interface ICalculationContext
+	{
+		IRateTableDetail RateDetailInProcess { get; set; }
+		double TotalChargeAmount { get; set; }
+		double LastNodeAmount { get; set; }
+	}
+}

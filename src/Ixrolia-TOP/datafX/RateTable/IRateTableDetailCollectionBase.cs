@@ -1,0 +1,16 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+using Welririx.Core;
+using Welririx.Core.Business;
+using Welririx.Core.Data;
+
+namespace Welririx.Resources.RateTable
+{
+	public interface IRateTableDetailCollectionBase : IComponentCollection
+	{
+		int Branch { get; set; }
+		int RateTableSetup { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+namespace Welririx.Resources.RateTable
+{
+	public enum RateDetailParentValue
+	{
+		Addition = 1,
+		Subtraction,
+		Multiplication,
+		Division,
+		PrecentOfTotal,
+		Replace
+	}
+}

@@ -1,0 +1,9 @@
+namespace Welririx.Resources.RateTable
+{
+	public enum UseForProrating
+	{
+		NONE = 1,
+		UsageDays,
+		CycleDays
+	}
+}

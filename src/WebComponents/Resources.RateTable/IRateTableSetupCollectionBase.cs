@@ -1,0 +1,15 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+using Welririx.Core;
+using Welririx.Core.Business;
+using Welririx.Core.Data;
+
+namespace Welririx.Resources.RateTable
+{
+	public interface IRateTableSetupCollectionBase : IComponentCollection
+	{
+		int RateCode { get; set; }
+	}
+}

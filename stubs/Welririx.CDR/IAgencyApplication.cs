@@ -1,0 +1,18 @@
+// Stand-in for the CDR (permits) module (Welririx.CDR.IAgencyApplication): declared with only the members this library calls.
+using System;
+using System.Collections;
+using System.Data;
+
+using Welririx.Core;
+using Welririx.Core.AccessControl;
+using Welririx.Core.Business;
+using Welririx.Core.Data;
+using Welririx.Resources.RateTable;
+
+namespace Welririx.CDR
+{
+	public interface IAgencyApplication
+	{
+		Result GetLinkedAgencyComponent(string moniker, IComponent callingComponent, out IEnhancedComponent linkedComponent);
+	}
+}

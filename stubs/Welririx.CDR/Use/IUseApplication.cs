@@ -1,0 +1,18 @@
+// Stand-in for the CDR (permits) module (Welririx.CDR.Use.IUseApplication): declared with only the members this library calls.
+using System;
+using System.Collections;
+using System.Data;
+
+using Welririx.Core;
+using Welririx.Core.AccessControl;
+using Welririx.Core.Business;
+using Welririx.Core.Data;
+using Welririx.Resources.RateTable;
+
+namespace Welririx.CDR.Use
+{
+	public interface IUseApplication
+	{
+		Welririx.CDR.IAgencyApplication Application { get; }
+	}
+}

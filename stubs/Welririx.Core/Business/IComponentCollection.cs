@@ -1,0 +1,24 @@
+// Stand-in for the Welririx.Core component/ORM framework (Welririx.Core.Business.IComponentCollection): declared with only the members this library calls.
+using System;
+using System.Collections;
+using System.Data;
+
+using Welririx.Core;
+using Welririx.Core.AccessControl;
+using Welririx.Core.Business;
+using Welririx.Core.Data;
+using Welririx.Resources.RateTable;
+
+namespace Welririx.Core.Business
+{
+	public interface IComponentCollection : IEnumerable
+	{
+		int Count { get; }
+		IComponent this[int index] { get; }
+		Result Add(IComponent component);
+		Result Add();
+		Result Update();
+		Result Load();
+		Result Load(DBOperativeCollection select, DBOperativeCollection where);
+	}
+}

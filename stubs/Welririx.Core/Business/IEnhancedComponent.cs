@@ -1,0 +1,17 @@
+// Stand-in for the Welririx.Core component/ORM framework (Welririx.Core.Business.IEnhancedComponent): declared with only the members this library calls.
+using System;
+using System.Collections;
+using System.Data;
+
+using Welririx.Core;
+using Welririx.Core.AccessControl;
+using Welririx.Core.Business;
+using Welririx.Core.Data;
+using Welririx.Resources.RateTable;
+
+namespace Welririx.Core.Business
+{
+	public interface IEnhancedComponent : IComponent
+	{
+	}
+}

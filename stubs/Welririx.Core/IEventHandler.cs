@@ -1,0 +1,18 @@
+// Stand-in for the Welririx.Core component/ORM framework (Welririx.Core.IEventHandler): declared with only the members this library calls.
+using System;
+using System.Collections;
+using System.Data;
+
+using Welririx.Core;
+using Welririx.Core.AccessControl;
+using Welririx.Core.Business;
+using Welririx.Core.Data;
+using Welririx.Resources.RateTable;
+
+namespace Welririx.Core
+{
+	public interface IEventHandler : IEventHandlerBase
+	{
+		string HandlerDisplayName { get; }
+	}
+}

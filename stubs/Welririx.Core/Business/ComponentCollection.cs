@@ -12,7 +12,7 @@ using Welririx.Core.Data;
 
 namespace Welririx.Core.Business
 {
-	public abstract class ComponentCollection : IComponentCollection
+	public abstract class ComponentCollection : IComponentCollection, IComponent
 	{
 		protected string m_sTableName;
 		private readonly ArrayList _keyColumns = new ArrayList();
@@ -121,6 +121,74 @@ namespace Welririx.Core.Business
 					member.Data.SetColumnValue(link.Column, parentKey);
 			}
 			return _items.Count == 0 ? Result.Success : Update();
+		}
+
+		/// <summary>Deletes every member.</summary>
+		public Result Delete()
+		{
+			Result result = BeginTransaction("D_Collection");
+			foreach (IComponent member in _items.ToList())
+			{
+				result += member.Delete();
+				if (!result.IsSuccess)
+					break;
+			}
+			return result + (result.IsSuccess ? CommitTransaction("D_Collection") : RollBackTransaction("D_Collection"));
+		}
+
+		public string MonikerName
+		{
+			get { return GetType().FullName; }
+		}
+
+		public object PrimaryKey
+		{
+			get { return null; }
+		}
+
+		public string PrettyName
+		{
+			get { return GetType().Name; }
+		}
+
+		public bool IsEffective
+		{
+			get { return true; }
+		}
+
+		public bool IsNullRec
+		{
+			get { return false; }
+		}
+
+		public IDataProvider GetProvider()
+		{
+			return UserInfo.GetProvider();
+		}
+
+		public object GetProperty(string propertyName)
+		{
+			return GetDataValue(propertyName);
+		}
+
+		Result IComponent.CheckInDatabase()
+		{
+			return new Result(this, 2038L, ResultSeverity.Error, "A collection has no row of its own.");
+		}
+
+		Result IComponent.CheckRequiredIDs()
+		{
+			return new Result(this, 2038L, ResultSeverity.Error, "A collection has no row of its own.");
+		}
+
+		Result IComponent.CopyFrom(IComponent source)
+		{
+			return new Result(this, 2038L, ResultSeverity.Error, "A collection has no row of its own.");
+		}
+
+		Result IComponent.CopyFrom(IComponent source, bool flag)
+		{
+			return new Result(this, 2038L, ResultSeverity.Error, "A collection has no row of its own.");
 		}
 
 		protected void Clear()

@@ -24,6 +24,12 @@ namespace Welririx.Billing
 			set { SetColumn("EFFECTIVEDATE", value); }
 		}
 
+		public DateTime ExpireDate
+		{
+			get { AutoLoad(); return _data.EXPIREDATE; }
+			set { SetColumn("EXPIREDATE", value); }
+		}
+
 		double IMeterSize.MeterSize
 		{
 			get { AutoLoad(); return _data.METERSIZE; }

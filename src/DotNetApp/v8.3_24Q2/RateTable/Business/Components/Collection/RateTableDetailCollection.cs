@@ -998,7 +998,7 @@ namespace Welririx.Resources.RateTable
 														ComparisonOperator.IsNull,
 														DBNull.Value ) );
 
-				criteria.Add( new IDOpNestCollection( expDate, Concatinator.And, Concatinator.None ) );
+				criteria.Add( new IDOpNestCollection( expDate, Concatinator.Or, Concatinator.None ) );
 			}
 
 			// If p_ShowFuture is False, Only return Meter Sizes that are in the past

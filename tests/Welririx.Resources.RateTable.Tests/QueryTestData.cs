@@ -14,7 +14,7 @@ namespace Welririx.Resources.RateTable.Tests
 	/// <summary>Rows added through the library for the query tests, each with a unique name.</summary>
 	public static class QueryTestData
 	{
-		public static readonly DateTime Jan = new DateTime(2030, 1, 1);
+		public static readonly DateTime Jan = new DateTime(2024, 1, 1);
 
 		public static AccessUser User()
 		{
@@ -52,7 +52,7 @@ namespace Welririx.Resources.RateTable.Tests
 			return rateCode;
 		}
 
-		/// <summary>A rate code with one rate table from January 2030.</summary>
+		/// <summary>A rate code with one rate table from January 2024.</summary>
 		public static RateTableSetup Setup(AccessUser user)
 		{
 			return TestData.AddTable(user, Code(user, Unique("RT"), RateCodeType.Water, 1), Jan);
@@ -65,6 +65,7 @@ namespace Welririx.Resources.RateTable.Tests
 			node.RateTableSetup = setup;
 			node.Branch.RateTableDetailKey = branchKey;
 			node.NodeName = name;
+			node.NodeSource = "RateTableDetail";
 			node.SortOrder = sortOrder;
 			Ok(node.Add());
 			return node;

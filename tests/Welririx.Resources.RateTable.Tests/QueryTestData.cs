@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using Welririx.Core;
 using Welririx.Core.AccessControl;
+using Welririx.Core.Business;
 using Xunit;
 
 namespace Welririx.Resources.RateTable.Tests
@@ -58,16 +60,34 @@ namespace Welririx.Resources.RateTable.Tests
 			return TestData.AddTable(user, Code(user, Unique("RT"), RateCodeType.Water, 1), Jan);
 		}
 
+		/// <summary>Name:sort order of each node, in the collection's order.</summary>
+		public static string[] Tree(IComponentCollection nodes)
+		{
+			return nodes.Cast<RateTableDetail>().Select(n => n.NodeName + ":" + n.SortOrder).ToArray();
+		}
+
+		public static int[] NodeKeys(IComponentCollection nodes)
+		{
+			return nodes.Cast<RateTableDetail>().Select(n => n.RateTableDetailKey).ToArray();
+		}
+
 		/// <summary>A node of the table under the given branch (1: the top), with the table's effective date.</summary>
 		public static RateTableDetail Node(AccessUser user, RateTableSetup setup, int branchKey, string name, int sortOrder = 0)
+		{
+			RateTableDetail node = NewNode(user, setup, branchKey, name);
+			node.SortOrder = sortOrder;
+			Ok(node.Add());
+			return node;
+		}
+
+		/// <summary>A node not saved yet.</summary>
+		public static RateTableDetail NewNode(AccessUser user, RateTableSetup setup, int branchKey, string name)
 		{
 			RateTableDetail node = (RateTableDetail)ServerApplication.NewComponent<IRateTableDetail>(user);
 			node.RateTableSetup = setup;
 			node.Branch.RateTableDetailKey = branchKey;
 			node.NodeName = name;
 			node.NodeSource = "RateTableDetail";
-			node.SortOrder = sortOrder;
-			Ok(node.Add());
 			return node;
 		}
 	}

@@ -840,11 +840,11 @@ namespace Welririx.Resources.RateTable
 
 				if ( result.IsSuccess )
 				{
-						result += rateTableDetail.Delete() ;
+						result += this.RemoveChildRateTableDetailNodes( p_rateTableSetupKey, p_rateTableDetailKey, p_defaultNodeName ) ;
 
 						if ( result.IsSuccess )
 						{
-							result += this.RemoveChildRateTableDetailNodes( p_rateTableSetupKey, p_rateTableDetailKey, p_defaultNodeName ) ;
+							result += rateTableDetail.Delete() ;
 						}
 				}
 			}

@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using Welririx.Core;
+using Xunit;
+using static Welririx.Resources.RateTable.Tests.QueryTestData;
+
+namespace Welririx.Resources.RateTable.Tests
+{
+	[Collection("Queries")]
+	public class RateTableDetailCollectionTests
+	{
+		[Fact]
+		public void NodeTreeIsAddedSortedLoadedValidatedAndRemoved()
+		{
+			var user = User();
+			RateTableSetup setup = Setup(user);
+			int key = setup.RateTableSetupKey;
+			RateTableDetailCollection nodes = (RateTableDetailCollection)ServerApplication.NewComponent<IRateTableDetailCollection>(user);
+			Ok(nodes.Add(NewNode(user, setup, 1, "B")));
+			Ok(nodes.Add(NewNode(user, setup, 1, "A")));
+			Ok(nodes.AddRateTableDetailNodes(key, "OTHER"));
+			Ok(nodes.LoadParentRateTableDetails(key, 1));
+			Assert.Equal(new[] { "A:1", "B:2" }, Tree(nodes));
+
+			int a = NodeKeys(nodes)[0];
+			Node(user, setup, a, "A2");
+			IRateTableDetail a1 = Node(user, setup, a, "A1");
+			RateTableDetailCollection defaults = (RateTableDetailCollection)ServerApplication.NewComponent<IRateTableDetailCollection>(user);
+			Ok(defaults.AddDefaultNode(ref a1, "OTHER"));
+			Ok(defaults.Add());
+			Ok(nodes.SortRateTableDetailNodes(key, 1, 1, "OTHER"));
+			Ok(nodes.LoadChildRateTableDetails(key, a, "OTHER"));
+			Assert.Equal(new[] { "A1:2", "A2:3", "OTHER:4" }, Tree(nodes));
+			Ok(nodes.LoadParentRateTableDetails(key, 1));
+			Assert.Equal(new[] { "A:1", "B:5" }, Tree(nodes));
+			Ok(nodes.LoadDefaultNodes(key, a, "OTHER"));
+			Assert.Equal(new[] { "OTHER:4" }, Tree(nodes));
+
+			bool exists;
+			Ok(nodes.ValidateNodeNameAndEffectiveDate(key, 0, a, "A1", Jan.AddYears(3), out exists));
+			Assert.True(exists);
+			Ok(nodes.ValidateNodeNameAndEffectiveDate(key, a1.RateTableDetailKey, a, "A1", Jan, out exists));
+			Assert.False(exists);
+			a1.NewEffectiveDate = Jan;
+			Ok(nodes.ValidateRateTableDetailEffectiveDate(a1, out exists));
+			Assert.True(exists);
+			a1.NewEffectiveDate = Jan.AddDays(1);
+			Ok(nodes.ValidateRateTableDetailEffectiveDate(a1, out exists));
+			Assert.False(exists);
+
+			RateTableDetail laterB = NewNode(user, setup, 1, "B");
+			laterB.EffectiveDate = new DateTime(2024, 3, 1);
+			Ok(laterB.Add());
+			nodes.CloneRateTableEffective = new DateTime(2024, 4, 1);
+			Ok(nodes.LoadParentRateTableDetails(key, 1));
+			Assert.Equal(new[] { a, laterB.RateTableDetailKey }, NodeKeys(nodes).OrderBy(k => k));
+
+			Ok(nodes.RemoveRateTableDetailNodes(key, a, "OTHER"));
+			Assert.True(nodes.LoadChildRateTableDetails(key, a, "OTHER").IsNoDataFound);
+			nodes.CloneRateTableEffective = Welririx.Core.Business.NullDefault.DateTimeDefault;
+			Ok(nodes.LoadParentRateTableDetails(key, 1));
+			Assert.Equal(new[] { "B:1", "B:2" }, Tree(nodes));
+			Assert.Equal(laterB.RateTableDetailKey, NodeKeys(nodes)[0]);
+		}
+	}
+}

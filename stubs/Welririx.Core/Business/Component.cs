@@ -296,7 +296,7 @@ namespace Welririx.Core.Business
 			DBParameterCollection parameters = new DBParameterCollection();
 			foreach (SchemaColumn column in schema.Columns.Values)
 			{
-				if (column.Name == KeyColumn && !HasKey)
+				if (column.Name == KeyColumn && (!HasKey || !string.IsNullOrEmpty(column.RefTable)))
 					continue;
 				object value = ColumnValueToWrite(column.Name);
 				if (value == DBNull.Value && !string.IsNullOrEmpty(column.DefaultValue))

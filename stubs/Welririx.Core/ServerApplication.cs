@@ -20,6 +20,7 @@ namespace Welririx.Core
 			{ "Component_ErrorInvalidValue", "Invalid value for {0}: expected {1}, got '{2}'." }
 		};
 
+		[ThreadStatic]
 		private static IAccessUser _defaultUser;
 
 		public static string LocalString(string key, params string[] args)

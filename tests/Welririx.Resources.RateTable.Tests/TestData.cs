@@ -49,7 +49,10 @@ namespace Welririx.Resources.RateTable.Tests
 			node.NodeName = name;
 			node.NodeSource = source;
 			node.RateType = type;
-			node.RateForStep1 = rate;
+			if (type == RateTableRateType.FlatRate)
+				node.Value = (decimal)rate;
+			else
+				node.RateForStep1 = rate;
 			node.EffectiveDate = effective;
 			node.NewEffectiveDate = effective;
 			Result result = node.Add();

@@ -154,7 +154,7 @@ namespace Welririx.Core.Business
 
 		public Result CheckRequiredIDs()
 		{
-			Result result = Result.Success;
+			Result result = CanAutoLoad(null) ? LoadByKey() : Result.Success;
 			foreach (DBRef id in _idColumns)
 				if (IsNull(id.Column))
 					result += new Result(this, 9000001L, ResultSeverity.Error, LoadLocalString("Component_ErrorRequired", id.Column, PrettyName));

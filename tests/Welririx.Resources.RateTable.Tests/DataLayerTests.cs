@@ -49,7 +49,7 @@ namespace Welririx.Resources.RateTable.Tests
 			IRateTableDetail loadedNode = ServerApplication.NewComponent<IRateTableDetail>(_user);
 			loadedNode.RateTableDetailKey = b.RateTableDetailKey;
 			Assert.Equal("B", loadedNode.NodeName);
-			Assert.Equal(30d, loadedNode.RateForStep1);
+			Assert.Equal(30m, loadedNode.Value);
 			Assert.Equal(other.RateTableDetailKey, loadedNode.Branch.RateTableDetailKey);
 			Assert.Equal(1, ((IRateTableDetail)other).Branch.RateTableDetailKey);
 

@@ -1628,7 +1628,7 @@ namespace Welririx.Resources.RateTable
 
                 if (siblingsDetail != null)
                 {
-                    siblingsDetail.SiblingsTotal += pChargeAmount;
+                    siblingsDetail.SiblingsTotal += pChargeAmount - siblingsDetail.InitialAmount;
                     chargeAmount = siblingsDetail.InitialAmount;
                     _totalChargeAmount = siblingsDetail.InitialAmount;
                 }
@@ -1663,7 +1663,7 @@ namespace Welririx.Resources.RateTable
                     }
                     else
                     {
-                        chargeAmount = siblingsDetail.SiblingsTotal;
+                        chargeAmount = siblingsDetail.InitialAmount + siblingsDetail.SiblingsTotal;
                     }
                 }
             }

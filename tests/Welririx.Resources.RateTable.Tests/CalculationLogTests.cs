@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Welririx.CDR.Building;
 using Welririx.Core;
@@ -12,13 +11,7 @@ using Xunit;
 
 namespace Welririx.Resources.RateTable.Tests
 {
-	/// <summary>Tests that read the settings, one of which points WELRIRIX_CONFIG elsewhere: they run alone, one at a time.</summary>
-	[CollectionDefinition("Settings", DisableParallelization = true)]
-	public class SettingsCollection
-	{
-	}
-
-	[Collection("Settings")]
+	[Collection("RateTable settings")]
 	public class CalculationLogTests
 	{
 		[Fact]
@@ -28,9 +21,12 @@ namespace Welririx.Resources.RateTable.Tests
 			DateTime effective = new DateTime(2024, 1, 1);
 			IRateCode code = TestData.AddRateCode(user, RateCodeType.BUILDINGPERMITS);
 			RateTableSetup table = TestData.AddTable(user, code, effective);
-			RateTableDetail node = TestData.AddNode(user, table, null, "OTHER", "BuildingApplication.Valuation", RateTableRateType.PerUnit, 0.02, effective);
-			node.Moniker = "Welririx.CDR.Building.BuildingApplication";
-			Assert.True(node.Update().IsSuccess);
+			foreach (RateTableDetail node in new[] { TestData.AddNode(user, table, null, "B", "BuildingApplication.OccupancyType", RateTableRateType.FlatRate, 400, effective),
+				TestData.AddNode(user, table, null, "OTHER", "BuildingApplication.OccupancyType", RateTableRateType.FlatRate, 250, effective) })
+			{
+				node.Moniker = "Welririx.CDR.Building.BuildingApplication";
+				Assert.True(node.Update().IsSuccess);
+			}
 
 			string folder = Path.Combine(Path.GetTempPath(), TestData.Unique("ratetable-config-"));
 			string logFile = Path.Combine(AppContext.BaseDirectory, "logs", "RateTableCalculation.log");
@@ -44,15 +40,17 @@ namespace Welririx.Resources.RateTable.Tests
 
 				// Another destination first (the log is set up once a process, when the destination is FILE).
 				SetLogDestination(folder, "EVENTLOG", logFile);
-				Assert.Equal(20m, Calculate(user, code, effective));
+				Assert.Equal(400m, Calculate(user, code, effective));
 				Assert.Empty(LogLines(logFile, code.RateCode));
 
 				SetLogDestination(folder, "FILE", logFile);
-				Assert.Equal(20m, Calculate(user, code, effective));
+				Assert.Equal(400m, Calculate(user, code, effective));
 				string[] lines = LogLines(logFile, code.RateCode);
-				Assert.All(lines, l => Assert.Matches(@"^[^\t]+\t\(BuildingApplication 7\)\(Table " + code.RateCode + " 01/01/2024\\)", l));
-				Assert.Contains(lines, l => l.Contains("(Detail OTHER 01/01/2024) : Begin Calculating Charge, Input=1000"));
-				Assert.Contains(lines, l => l.EndsWith(": End Processing, Total billed amount=20"));
+				Assert.All(lines, l => Assert.StartsWith("(BuildingApplication 7)(Table " + code.RateCode + " 01/01/2024)", l.Split('\t')[1]));
+				Assert.All(lines, l => Assert.InRange(DateTime.Parse(l.Split('\t')[0]), DateTime.Now.AddMinutes(-5), DateTime.Now));
+				Assert.Contains(lines, l => l.EndsWith("(Detail B 01/01/2024) : Flat Rate Value = 400"));
+				Assert.Contains(lines, l => l.EndsWith("(Detail B 01/01/2024) : Finished Calculating Charge for Rate table Details, Input=0, Output=400"));
+				Assert.Equal(" : End Processing, Total billed amount=400", lines.Last().Substring(lines.Last().IndexOf(" : ")));
 			}
 			finally
 			{
@@ -73,8 +71,8 @@ namespace Welririx.Resources.RateTable.Tests
 		private static decimal Calculate(IAccessUser user, IRateCode code, DateTime effective)
 		{
 			BuildingApplication application = new BuildingApplication(7);
-			application["Valuation"] = 1000;
-			ProcessCDR process = new ProcessCDR(user) { RateCode = code, EffectivePeriodBegin = effective, EffectivePeriodEnd = effective.AddMonths(1), FormulaComponent = application };
+			application["OccupancyType"] = "B";
+			ProcessCDR process = new ProcessCDR(user) { RateCode = code, EffectivePeriodBegin = effective.AddMonths(2), EffectivePeriodEnd = effective.AddMonths(2).AddDays(30), NumberEffectiveDays = 31, NumberChargeDays = 31, FormulaComponent = application };
 			Result result = process.ProcessRateTableForBatchProcess(application, new ArrayList());
 			Assert.True(result.IsSuccess, result.ToString());
 			return process.TotalChargeAmount;

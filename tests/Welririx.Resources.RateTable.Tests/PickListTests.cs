@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Welririx.Resources.RateTable.Tests
 {
-	[Collection("Settings")]
+	[Collection("RateTable settings")]
 	public class PickListTests
 	{
 		private readonly IAccessUser _user = TestData.NewUser();

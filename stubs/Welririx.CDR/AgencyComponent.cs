@@ -1,62 +1,13 @@
 // Stand-in for a CDR (permits) module component that a caller hands to ProcessCDR: its properties are set by the
 // caller and read by the rate table's node sources through GetProperty; it has no row of its own here.
-using System;
-using System.Collections.Generic;
-using Welririx.Core;
 using Welririx.Core.Business;
-using Welririx.Core.Data;
 
 namespace Welririx.CDR
 {
-	public class AgencyComponent : IEnhancedComponent
+	public class AgencyComponent : HandedInComponent
 	{
-		private readonly Dictionary<string, object> _properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-
-		public AgencyComponent(string moniker, object key)
+		public AgencyComponent(string moniker, object key) : base(moniker, key)
 		{
-			MonikerName = moniker;
-			PrimaryKey = key;
 		}
-
-		public object this[string propertyName]
-		{
-			get { return GetProperty(propertyName); }
-			set { _properties[propertyName] = value; }
-		}
-
-		public string MonikerName { get; private set; }
-		public object PrimaryKey { get; private set; }
-
-		public string PrettyName
-		{
-			get { return MonikerName.Substring(MonikerName.LastIndexOf('.') + 1); }
-		}
-
-		public bool IsEffective { get { return true; } }
-		public bool IsNullRec { get { return false; } }
-		public bool IsLoaded { get { return true; } }
-
-		public object GetProperty(string propertyName)
-		{
-			object value;
-			if (!_properties.TryGetValue(propertyName, out value))
-				throw new ArgumentException(PrettyName + " has no property " + propertyName);
-			return value;
-		}
-
-		private Result NotStored()
-		{
-			return new Result(this, 2038L, ResultSeverity.Error, PrettyName + " belongs to the CDR module and is not stored by the rate table library.");
-		}
-
-		public Result CheckInDatabase() { return NotStored(); }
-		public Result CheckRequiredIDs() { return NotStored(); }
-		public Result Add() { return NotStored(); }
-		public Result Update() { return NotStored(); }
-		public Result Delete() { return NotStored(); }
-		public Result LoadByKey() { return NotStored(); }
-		public Result CopyFrom(IComponent source) { return NotStored(); }
-		public Result CopyFrom(IComponent source, bool flag) { return NotStored(); }
-		public IDataProvider GetProvider() { return null; }
 	}
 }

@@ -364,8 +364,10 @@ namespace Welririx.Core.Business
 			IsLoaded = false;
 		}
 
+		/// <summary>A link value of the collection changed: its rows are loaded again when next read.</summary>
 		protected void NotifyParent()
 		{
+			IsLoaded = false;
 		}
 
 		protected string LoadLocalString(string key, params string[] args)

@@ -36,19 +36,6 @@ namespace Welririx.Billing
 			set { SetColumn("METERSIZE", value); }
 		}
 
-		private void AutoLoad()
-		{
-			if (CanAutoLoad(null))
-				LoadByKey();
-		}
-
-		private void SetColumn(string column, object value)
-		{
-			AutoLoad();
-			_data.SetColumnValue(column, IsEmptyValue(value) ? null : value);
-			_data.SetDirty(column);
-		}
-
 		public override IComponentData UnderlyingDataStore
 		{
 			get { return _data; }

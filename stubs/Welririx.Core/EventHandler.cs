@@ -40,19 +40,6 @@ namespace Welririx.Core
 			set { SetColumn("METHODNAME", value); }
 		}
 
-		private void AutoLoad()
-		{
-			if (CanAutoLoad(null))
-				LoadByKey();
-		}
-
-		private void SetColumn(string column, object value)
-		{
-			AutoLoad();
-			_data.SetColumnValue(column, IsEmptyValue(value) ? null : value);
-			_data.SetDirty(column);
-		}
-
 		public override IComponentData UnderlyingDataStore
 		{
 			get { return _data; }

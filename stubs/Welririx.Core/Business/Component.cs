@@ -447,6 +447,21 @@ namespace Welririx.Core.Business
 			return false;
 		}
 
+		/// <summary>For hand-written components: loads the row before a property is read or set.</summary>
+		protected void AutoLoad()
+		{
+			if (CanAutoLoad(null))
+				LoadByKey();
+		}
+
+		/// <summary>For hand-written components: sets a column, NULL when the value is empty.</summary>
+		protected void SetColumn(string column, object value)
+		{
+			AutoLoad();
+			Data.SetColumnValue(column, IsEmptyValue(value) ? null : value);
+			Data.SetDirty(column);
+		}
+
 		protected bool CanAutoLoad(string name)
 		{
 			return !_isLoaded && !_loadTried && !_loading && UserInfo != null && UnderlyingDataStore != null && HasKey;

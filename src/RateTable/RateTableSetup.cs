@@ -1637,7 +1637,7 @@ namespace Welririx.Resources.RateTable
                     SiblingsData newSibling = new SiblingsData();
                     newSibling.RateDetailKey = nodeDetail.Branch.RateTableDetailKey;
                     newSibling.InitialAmount = pChargeAmount;
-                    newSibling.LastNodeKey = allNodes.Last().RateTableDetailKey;
+                    newSibling.LastNodeKey = allNodes.Last(x => x.NodeSource == nodeDetail.NodeSource).RateTableDetailKey;
                     siblingsDataList.Add(newSibling);
                 }
             }
@@ -1665,6 +1665,8 @@ namespace Welririx.Resources.RateTable
                     {
                         chargeAmount = siblingsDetail.InitialAmount + siblingsDetail.SiblingsTotal;
                     }
+                    _totalChargeAmount = chargeAmount;
+                    siblingsDataList.Remove(siblingsDetail);
                 }
             }
             else

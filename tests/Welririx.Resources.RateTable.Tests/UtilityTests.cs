@@ -76,6 +76,39 @@ namespace Welririx.Resources.RateTable.Tests
 		}
 
 		[Fact]
+		public void GroupOfSpecialSiblingsKeepsItsSumWhenAnotherNodeFollowsIt()
+		{
+			IRateCode meterCode = TestData.AddRateCode(_user, RateCodeType.Water);
+			RateTableSetup meterTable = TestData.AddTable(_user, meterCode, Effective);
+			Node(_user, meterTable, null, "0.75", "WaterMeter.Size", RateTableRateType.FlatRate, 12m);
+			Node(_user, meterTable, null, "2", "WaterMeter.Size", RateTableRateType.FlatRate, 40m);
+			Node(_user, meterTable, null, "WATER", "AccountService.ServiceCode", RateTableRateType.FlatRate, 5m);
+
+			IRateCode fieldCode = TestData.AddRateCode(_user, RateCodeType.SERVICEBASED);
+			RateTableSetup fieldTable = TestData.AddTable(_user, fieldCode, Effective);
+			RateTableDetail units = Node(_user, fieldTable, null, "Units", "QuantityField.Title", RateTableRateType.PerUnit, 0m, 0, 10);
+			Node(_user, fieldTable, units, "Studio", "QuantityItem.Capacity", RateTableRateType.PerUnit, 0m, 0, 2);
+			Node(_user, fieldTable, units, "Family", "QuantityItem.Capacity", RateTableRateType.PerUnit, 0m, 0, 3);
+			RateTableDetail recycling = Node(_user, fieldTable, null, "Recycling", "GarbageField.Title", RateTableRateType.PerUnit, 0m, 0, 4);
+			Node(_user, fieldTable, recycling, "80", "GarbageItem.Capacity", RateTableRateType.PerUnit, 0m, 0, 1);
+			Node(_user, fieldTable, recycling, "240", "GarbageItem.Capacity", RateTableRateType.PerUnit, 0m, 0, 5);
+			AccountService service = Service();
+			AccountQuantityField unitField = new AccountQuantityField("Units", 3);
+			unitField.AccountQuantityItems.Add(new AccountQuantityItem("Studio", 2));
+			unitField.AccountQuantityItems.Add(new AccountQuantityItem("Family", 1));
+			service.AccountQuantityFields.Add(unitField);
+			AccountGarbageField bins = new AccountGarbageField("Recycling", 2);
+			bins.AccountGarbageItems.Add(new AccountGarbageItem(80, 2));
+			bins.AccountGarbageItems.Add(new AccountGarbageItem(240, 1));
+			service.AccountGarbageFields.Add(bins);
+
+			// Sizes 0.75 and 2: 12 + 40, then WATER 5.
+			Assert.Equal(57m, Charge(Process(_user, meterCode, Service(), 0, 0.75, 2)));
+			// Units 3 x 10 + Studio 2 x 2 + Family 1 x 3, then Recycling 2 x 4 + 80 2 x 1 + 240 1 x 5.
+			Assert.Equal(52m, Charge(Process(_user, fieldCode, service, 0)));
+		}
+
+		[Fact]
 		public void ZeroQuantityIsRefused()
 		{
 			IRateCode code = FieldsTable();

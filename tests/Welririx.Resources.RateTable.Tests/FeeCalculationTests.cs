@@ -221,5 +221,21 @@ namespace Welririx.Resources.RateTable.Tests
 			((ICalculationDetailCollectionBase)saved).CalculationTable = calculation.CalculationTableKey;
 			Assert.Equal(400m, ((ICalculationDetail)saved[0]).FullAmount);
 		}
+
+		[Fact]
+		public void CollectionTotalEqualsTheBatchTotalOverARateChange()
+		{
+			Node(TestData.AddTable(_user, _code, Jan1), null, "OTHER", "OccupancyType", RateTableRateType.FlatRate, 240);
+			Node(TestData.AddTable(_user, _code, new DateTime(2024, 4, 21)), null, "OTHER", "OccupancyType", RateTableRateType.FlatRate, 600);
+			BuildingApplication app = App("OccupancyType", "B");
+			ProcessCDR collection = Process(app, new DateTime(2024, 4, 1), new DateTime(2024, 4, 30));
+			ICalculationDetailCollection details = null;
+			Result result = collection.ProcessRateTableWithCollection(app, ref details);
+			Assert.True(result.IsSuccess, result.Description);
+			ArrayList parameters;
+			// 1-20 April at 240 a month: 160; 21-30 April at 600 a month: 200
+			Assert.Equal(360m, Fee(app, out parameters, 4));
+			Assert.Equal(360m, collection.TotalChargeAmount);
+		}
 	}
 }

@@ -329,6 +329,7 @@ namespace Welririx.Resources.RateTable
             Result res = Result.Success;
 
             var setups = RateTableSetupCache.GetEffectiveObjects(_currentUser, EffectivePeriodBegin, EffectivePeriodEnd);
+            DateTime? lastExpireDate = null;
 
             foreach (IRateTableSetup entry in setups)
             {
@@ -338,7 +339,8 @@ namespace Welririx.Resources.RateTable
                 res += LoadGenericProperties(entry);
 
                 //The key entry point for attempting
-                res += entry.CalculateRateChargeAmount(setups);
+                RunInEffectiveDateContext(lastExpireDate, () => res += entry.CalculateRateChargeAmount(setups));
+                lastExpireDate = entry.EffectiveDate;
                 if (res.IsSuccess)
                 {
                     TotalBillableUsage = entry.TotalBilledUsage;

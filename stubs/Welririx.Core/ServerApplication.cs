@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Business;
+using Welririx.Core.Data;
 
 namespace Welririx.Core
 {
@@ -54,12 +55,12 @@ namespace Welririx.Core
 			return (T)(object)NewComponent(moniker, user);
 		}
 
-		/// <summary>Without a user the component works for the framework's own user.</summary>
+		/// <summary>Without a user the component works for the user whose transaction is open on this thread, else for the framework's own user.</summary>
 		public static T NewComponent<T>()
 		{
 			if (_defaultUser == null)
 				_defaultUser = new AccessUser("welririx");
-			return NewComponent<T>(_defaultUser);
+			return NewComponent<T>(DataProvider.WorkingUser ?? _defaultUser);
 		}
 
 		public static T NewReadOnlyComponent<T>(IAccessUser user)

@@ -62,5 +62,23 @@ namespace Welririx.Resources.RateTable.Tests
 			Assert.Equal(new[] { "B:1", "B:2" }, Tree(nodes));
 			Assert.Equal(laterB.RateTableDetailKey, NodeKeys(nodes)[0]);
 		}
+
+		[Fact]
+		public void SecondVersionOfANewNodeInTheSameCallKeepsItsOwnDate()
+		{
+			var user = User();
+			RateTableSetup setup = Setup(user);
+			RateTableDetailCollection nodes = (RateTableDetailCollection)ServerApplication.NewComponent<IRateTableDetailCollection>(user);
+			foreach (DateTime effective in new[] { new DateTime(2024, 4, 1), new DateTime(2024, 8, 1) })
+			{
+				RateTableDetail kappa = NewNode(user, setup, 1, "Kappa");
+				kappa.EffectiveDate = effective;
+				Ok(nodes.Add(kappa));
+			}
+			Ok(nodes.AddRateTableDetailNodes(setup.RateTableSetupKey, "OTHER"));
+			Ok(nodes.LoadParentRateTableDetails(setup.RateTableSetupKey, 1));
+			// The first has no sibling of its name and takes the table's date; the second keeps its own.
+			Assert.Equal(new[] { Jan, new DateTime(2024, 8, 1) }, nodes.Cast<RateTableDetail>().Select(n => n.EffectiveDate).OrderBy(d => d));
+		}
 	}
 }

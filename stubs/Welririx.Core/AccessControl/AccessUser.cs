@@ -12,7 +12,7 @@ namespace Welririx.Core.AccessControl
 		public AccessUser(string userName)
 		{
 			UserName = userName;
-			_provider = new DataProvider(DataProvider.ConnectionSetting);
+			_provider = new DataProvider(DataProvider.ConnectionSetting) { User = this };
 		}
 
 		public ComponentBatchFlags BatchFlags { get; set; }

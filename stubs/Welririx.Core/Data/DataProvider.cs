@@ -2,6 +2,7 @@
 // one PostgreSQL connection through Npgsql, with transactions that nest by savepoints.
 using System;
 using Npgsql;
+using Welririx.Core.AccessControl;
 
 namespace Welririx.Core.Data
 {
@@ -13,11 +14,21 @@ namespace Welririx.Core.Data
 		private NpgsqlConnection _connection;
 		private NpgsqlTransaction _transaction;
 		private int _depth;
+		private DataProvider _outer;
+
+		[ThreadStatic]
+		private static DataProvider _working;
 
 		public DataProvider(string connectionString)
 		{
 			_connectionString = connectionString;
 		}
+
+		/// <summary>The user this provider works for.</summary>
+		public IAccessUser User { get; set; }
+
+		/// <summary>The user whose transaction is open on this thread, or null.</summary>
+		public static IAccessUser WorkingUser { get { return _working == null ? null : _working.User; } }
 
 		public static string ConnectionSetting
 		{
@@ -53,7 +64,11 @@ namespace Welririx.Core.Data
 		public void BeginTransaction(string savePoint)
 		{
 			if (_depth == 0)
+			{
 				_transaction = CreateCommand("SELECT 1", null).Connection.BeginTransaction();
+				_outer = _working;
+				_working = this;
+			}
 			else
 				_transaction.Save(SavePointName(savePoint));
 			_depth++;
@@ -64,6 +79,7 @@ namespace Welririx.Core.Data
 			_depth--;
 			if (_depth == 0)
 			{
+				_working = _outer;
 				_transaction.Commit();
 				_transaction = null;
 			}
@@ -76,6 +92,7 @@ namespace Welririx.Core.Data
 			_depth--;
 			if (_depth == 0)
 			{
+				_working = _outer;
 				_transaction.Rollback();
 				_transaction = null;
 			}

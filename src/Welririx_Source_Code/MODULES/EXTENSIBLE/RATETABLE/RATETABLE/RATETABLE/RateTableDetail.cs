@@ -556,7 +556,7 @@ namespace Welririx.Resources.RateTable
 
                 int loadCount = l_rateTableDetailCol.Count;
 
-                var uniqueDetailCol = l_rateTableDetailCol.Cast<IRateTableDetail>().GroupBy(x => x.NodeName).Select(g => g.First());
+                var uniqueDetailCol = l_rateTableDetailCol.Cast<IRateTableDetail>().GroupBy(x => x.RangeValue ? (object)x.RateTableDetailKey : x.NodeName).Select(g => g.First());
 
                 int actualCount = uniqueDetailCol.Count();
 

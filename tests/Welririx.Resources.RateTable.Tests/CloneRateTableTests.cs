@@ -49,14 +49,12 @@ namespace Welririx.Resources.RateTable.Tests
 			IAccessUser user = TestData.NewUser();
 			IRateCode code = TestData.AddRateCode(user, RateCodeType.BUILDINGPERMITS);
 			RateTableSetup table = TestData.AddTable(user, code, new DateTime(2024, 1, 1));
-			int sortOrder = 0;
 			Func<IRateTableDetail, string, string, RateTableRateType, double, double, RateTableDetail> node = (branch, name, property, type, rate, from) =>
 			{
 				RateTableDetail added = TestData.AddNode(user, table, branch, name, "BuildingApplication." + property, type, rate, table.EffectiveDate);
 				added.Moniker = "Welririx.CDR.Building.BuildingApplication";
 				added.RangeValue = branch != null;
 				added.RateStep1 = from;
-				added.SortOrder = ++sortOrder;
 				Assert.True(added.Update().IsSuccess);
 				return added;
 			};

@@ -6,9 +6,11 @@ using Xunit;
 
 namespace Welririx.Resources.RateTable.Tests
 {
-	/// <summary>Rows added through the library for the tests; names carry a unique suffix.</summary>
+	/// <summary>Rows added through the library for the tests; names carry a unique suffix, nodes their sort order in the order added.</summary>
 	public static class TestData
 	{
+		private static int _sortOrder;
+
 		public static IAccessUser NewUser()
 		{
 			return new AccessUser("tester");
@@ -48,6 +50,7 @@ namespace Welririx.Resources.RateTable.Tests
 				node.Branch = branch;
 			node.NodeName = name;
 			node.NodeSource = source;
+			node.SortOrder = ++_sortOrder;
 			node.RateType = type;
 			if (type == RateTableRateType.FlatRate)
 				node.Value = (decimal)rate;

@@ -51,6 +51,9 @@ namespace Welririx.Core.Data
 				columns.Add(_rootAlias + ".*");
 			string conditions = Where(where);
 			string order = OrderBy(sort);
+			// Whole rows with no sort named come in key order, as a table clustered on its key gives them.
+			if (order.Length == 0 && columns.Count == 1 && columns[0] == _rootAlias + ".*" && _root.PrimaryKeyColl.Count > 0)
+				order = " ORDER BY " + _rootAlias + "." + _root.PrimaryKeyColl[0];
 			return "SELECT " + (select != null && select.IsDistinctSelection ? "DISTINCT " : "") + string.Join(", ", columns)
 				+ From() + conditions + order + (maxRecords > 0 ? " LIMIT " + maxRecords : "");
 		}

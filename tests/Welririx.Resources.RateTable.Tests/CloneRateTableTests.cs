@@ -12,6 +12,21 @@ namespace Welririx.Resources.RateTable.Tests
 {
 	public class CloneRateTableTests
 	{
+		/// <summary>Clones the table +10 %, 2 decimals, from 1 January 2025; hands back the clone and its nodes by sort order.</summary>
+		private static List<IRateTableDetail> CloneTo2025(IAccessUser user, IRateCode code, RateTableSetup table, out IRateTableSetup clone)
+		{
+			table.NewEffectiveDate = new DateTime(2025, 1, 1);
+			table.PercentIncrease = 10;
+			table.NumberOfDecimals = 2;
+			Result result = table.CloneRateTable("OTHER");
+			Assert.True(result.IsSuccess, result.Description);
+
+			clone = new RateCache().GetRateTable(code).GetEffectiveObjects(user, new DateTime(2025, 2, 1), new DateTime(2025, 2, 28)).Single();
+			IRateTableDetailCollection nodes = ServerApplication.NewComponent<IRateTableDetailCollection>(user);
+			nodes.RateTableSetup = clone.RateTableSetupKey;
+			return nodes.Cast<IRateTableDetail>().OrderBy(n => n.SortOrder).ToList();
+		}
+
 		[Fact]
 		public void CloneRaisesChargesAndRatesUnderTheNewEffectiveDate()
 		{
@@ -21,21 +36,12 @@ namespace Welririx.Resources.RateTable.Tests
 			RateTableDetail other = TestData.AddNode(user, table, null, "OTHER", "BuildingApplication.Valuation", RateTableRateType.FlatRate, 40, table.EffectiveDate);
 			RateTableDetail tiers = TestData.AddNode(user, table, other, "OTHER", "BuildingApplication.SquareFootage", RateTableRateType.NonMeteredGroup, 0.333, table.EffectiveDate);
 
-			table.NewEffectiveDate = new DateTime(2025, 1, 1);
-			table.PercentIncrease = 10;
-			table.NumberOfDecimals = 2;
-			Result result = table.CloneRateTable("OTHER");
-			Assert.True(result.IsSuccess, result.Description);
-
-			IRateTableSetup clone = new RateCache().GetRateTable(code).GetEffectiveObjects(user, new DateTime(2025, 2, 1), new DateTime(2025, 2, 28)).Single();
+			IRateTableSetup clone;
+			List<IRateTableDetail> copied = CloneTo2025(user, code, table, out clone);
 			Assert.NotEqual(table.RateTableSetupKey, clone.RateTableSetupKey);
 			Assert.Equal(new DateTime(2025, 1, 1), clone.EffectiveDate);
 			Assert.Equal(110m, clone.MinimumCharge);
 			Assert.Equal(550m, clone.MaximumCharge);
-
-			IRateTableDetailCollection nodes = ServerApplication.NewComponent<IRateTableDetailCollection>(user);
-			nodes.RateTableSetup = clone.RateTableSetupKey;
-			List<IRateTableDetail> copied = nodes.Cast<IRateTableDetail>().OrderBy(n => n.SortOrder).ToList();
 			Assert.Equal(2, copied.Count);
 			Assert.Equal(44m, copied[0].Value);
 			Assert.Equal(0.37, copied[1].RateForStep1);
@@ -63,16 +69,8 @@ namespace Welririx.Resources.RateTable.Tests
 			node(other, "OTHER", "Valuation", RateTableRateType.FlatRate, 0, 0);
 			node(other, "OTHER", "Valuation", RateTableRateType.PerUnit, 0.5, 10000);
 
-			table.NewEffectiveDate = new DateTime(2025, 1, 1);
-			table.PercentIncrease = 10;
-			table.NumberOfDecimals = 2;
-			Result result = table.CloneRateTable("OTHER");
-			Assert.True(result.IsSuccess, result.Description);
-
-			IRateTableSetup clone = new RateCache().GetRateTable(code).GetEffectiveObjects(user, new DateTime(2025, 2, 1), new DateTime(2025, 2, 28)).Single();
-			IRateTableDetailCollection nodes = ServerApplication.NewComponent<IRateTableDetailCollection>(user);
-			nodes.RateTableSetup = clone.RateTableSetupKey;
-			List<IRateTableDetail> copied = nodes.Cast<IRateTableDetail>().OrderBy(n => n.SortOrder).ToList();
+			IRateTableSetup clone;
+			List<IRateTableDetail> copied = CloneTo2025(user, code, table, out clone);
 			Assert.Equal(new[] { "B", "OTHER", "OTHER", "OTHER" }, copied.Select(n => n.NodeName));
 			Assert.Equal(new[] { 220m, 110m, 0m }, copied.Take(3).Select(n => n.Value));
 			Assert.Equal(0.55, copied[3].RateForStep1);
@@ -85,7 +83,7 @@ namespace Welririx.Resources.RateTable.Tests
 				app["OccupancyType"] = "M";
 				app["Valuation"] = 20000;
 				ProcessCDR process = new ProcessCDR(user) { RateCode = code, EffectivePeriodBegin = new DateTime(year.Item1, 6, 1), EffectivePeriodEnd = new DateTime(year.Item1, 6, 30), NumberEffectiveDays = 30, NumberChargeDays = 30, FormulaComponent = app };
-				result = process.ProcessRateTableForBatchProcess(app, new ArrayList());
+				Result result = process.ProcessRateTableForBatchProcess(app, new ArrayList());
 				Assert.True(result.IsSuccess, result.Description);
 				Assert.Equal(year.Item2, process.TotalChargeAmount);
 			}

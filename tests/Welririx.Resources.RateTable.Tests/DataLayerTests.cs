@@ -119,6 +119,11 @@ namespace Welririx.Resources.RateTable.Tests
 			IEnumerable<IRateTableSetup> tables = cache.GetEffectiveObjects(_user, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
 			Assert.Equal(new[] { current.RateTableSetupKey }, tables.Select(t => t.RateTableSetupKey));
 			Assert.Equal(2, cache.GetEffectiveObjects(_user, new DateTime(2023, 12, 1), new DateTime(2024, 1, 31)).Count());
+			// A wider range that is refused is refused again, not answered from the narrower cache.
+			for (int i = 0; i < 2; i++)
+				Assert.Throws<ResultException>(() => cache.GetEffectiveObjects(_user, new DateTime(2022, 6, 1), new DateTime(2022, 6, 30)));
+			// With no bounds: every table of the code.
+			Assert.Equal(2, new RateCache().GetRateTable(code).GetEffectiveObjects(_user, null, null).Count());
 
 			IEnumerable<IRateTableDetail> nodes;
 			Assert.True(current.GetRateTableDetails(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), out nodes).IsSuccess);
@@ -127,6 +132,12 @@ namespace Welririx.Resources.RateTable.Tests
 			IRateCode empty = TestData.AddRateCode(_user, RateCodeType.PROJECT);
 			ResultException refused = Assert.Throws<ResultException>(() => new RateCache().GetRateTable(empty).GetEffectiveObjects(_user, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)));
 			Assert.Equal(2073998L, refused.Result.Code);
+
+			// By key, after another code was asked for: the tables of the code asked for.
+			RateCache rates = new RateCache();
+			rates.GetRateTable(empty);
+			tables = rates.GetRateTable(code.RateCodeKey).GetEffectiveObjects(_user, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
+			Assert.Equal(new[] { current.RateTableSetupKey }, tables.Select(t => t.RateTableSetupKey));
 		}
 	}
 }

@@ -44,7 +44,16 @@ namespace Welririx.Resources.RateTable
 
             if (_objectCache == null || ForceLoad || minChanged || maxChanged)
             {
-                _objectCache = LoadEffectiveObjectsForDates(user, minEffectiveDate, maxEffectiveDate, tempMinEffective, tempMaxEffective);
+                try
+                {
+                    _objectCache = LoadEffectiveObjectsForDates(user, minEffectiveDate, maxEffectiveDate, tempMinEffective, tempMaxEffective);
+                }
+                catch
+                {
+                    // The bounds are already widened: drop the narrower cache so that the next request loads again.
+                    _objectCache = null;
+                    throw;
+                }
             }
 
             return GetFilteredObjectsForDates(user, _objectCache, tempMinEffective, tempMaxEffective).Select(x => x.DateBoundObject);

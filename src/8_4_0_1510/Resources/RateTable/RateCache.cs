@@ -42,18 +42,22 @@ namespace Welririx.Resources.RateTable
                 result.Assert();
             }
 
-            if (!_rateCodeCache.ContainsKey(rateCode))
+            lock (_rateCodeCache)
             {
-                lock (_rateCodeCache)
+                if (!_rateCodeCache.ContainsKey(rateCode))
                 {
-                    if (!_rateCodeCache.ContainsKey(rateCode))
+                    // The code last handed in is used only when it is the one requested.
+                    IRateCode code = _rateCode;
+                    if (code == null || code.RateCodeKey != rateCode)
                     {
-                        _rateCodeCache.Add(rateCode, new RateTableSetupCache(_rateCode));
+                        code = ServerApplication.NewComponent<IRateCode>();
+                        code.RateCodeKey = rateCode;
                     }
+                    _rateCodeCache.Add(rateCode, new RateTableSetupCache(code));
                 }
-            }
 
-            return _rateCodeCache[rateCode];
+                return _rateCodeCache[rateCode];
+            }
         }
 
         public void RemoveRateTable(IRateCode code)
@@ -63,14 +67,11 @@ namespace Welririx.Resources.RateTable
 
         public void RemoveRateTable(int rateCode)
         {
-            if (_rateCodeCache.ContainsKey(rateCode))
+            lock (_rateCodeCache)
             {
-                lock (_rateCodeCache)
+                if (_rateCodeCache.ContainsKey(rateCode))
                 {
-                    if (_rateCodeCache.ContainsKey(rateCode))
-                    {
-                        _rateCodeCache.Remove(rateCode);
-                    }
+                    _rateCodeCache.Remove(rateCode);
                 }
             }
         }

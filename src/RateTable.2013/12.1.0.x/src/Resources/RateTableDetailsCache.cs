@@ -36,7 +36,7 @@ namespace Welririx.Resources.RateTable
             var result = cache
                 // return only entries with EffectiveUntil >= minEffective and EffectiveDate <= maxEffective
                 // which identifies which objects of the cache are relevant
-                .Where(detail => detail.EffectiveUntil.Date >= minEffective.Value.Date && detail.DateBoundObject.EffectiveDate.Date <= maxEffective.Value.Date)
+                .Where(detail => (!minEffective.HasValue || detail.EffectiveUntil.Date >= minEffective.Value.Date) && (!maxEffective.HasValue || detail.DateBoundObject.EffectiveDate.Date <= maxEffective.Value.Date))
                 .OrderBy(detail => detail.DateBoundObject.SortOrder);
 
             return result;

@@ -83,7 +83,7 @@ namespace Welririx.Resources.RateTable
 			{
 				if (!compCollection.Contains(p_moniker))
 				{
-					this.GetCalculationComponent(p_moniker, out p_component);
+					_result += this.GetCalculationComponent(p_moniker, out p_component);
 					if (_result.IsSuccess && p_component != null)
 					{
 						compCollection.Add(p_moniker, p_component);

@@ -250,8 +250,6 @@ namespace Welririx.Resources.RateTable
                     {
                         RateTableLogging.RateTableLogEntry(this, "Failed, Failure result={0}", result.Description);
                     }
-                    _nodeSourceNames.Clear();
-                    _totalChargeAmount = NullDefault.DoubleDefault;
                 }
             }
             catch (Exception e)
@@ -264,6 +262,9 @@ namespace Welririx.Resources.RateTable
             finally
             {
                 ClearSiblingsList();
+                _nodeSourceNames.Clear();
+                _flagNodeFound.Clear();
+                _totalChargeAmount = NullDefault.DoubleDefault;
             }
             
             return result;
@@ -589,7 +590,7 @@ namespace Welririx.Resources.RateTable
             if( _flagNodeFound.Contains( p_branchKey ) )
             {
                 flagCount = Converter.CastToInt( _flagNodeFound[ p_branchKey ] );
-                _flagNodeFound[ p_branchKey ] = flagCount++;
+                _flagNodeFound[ p_branchKey ] = ++flagCount;
             }
             else
             {
@@ -1052,7 +1053,7 @@ namespace Welririx.Resources.RateTable
 
                 var childDetailsCollection =
                     CurrentRateTableDetails.Where(
-                        detail => detail.NodeName == "OTHER" && detail.Branch.RateTableDetailKey == child.Branch.RateTableDetailKey &&
+                        detail => detail.NodeName.TrimEnd().ToUpper() == _defaultNodeName.ToUpper() && detail.Branch.RateTableDetailKey == child.Branch.RateTableDetailKey &&
                             detail.SortOrder > child.SortOrder && detail.RateTableDetailKey != child.RateTableDetailKey).OrderBy(detail => detail.SortOrder);
                 
                 double convertedValue = searchValue;
@@ -1251,6 +1252,7 @@ namespace Welririx.Resources.RateTable
                                 previous = nextEffectiveTo;
                             if (previousEffTo != NullDefault.DateTimeDefault && previousEffTo.CompareTo(nextEffective) < 0)
                             {
+                                child = PeriodNode(child, p_rateTableDetailCollection);
                                 child.EffectiveDate = previousEffTo;
                                 child.EffectiveToDate = nextEffective;
                                 p_rateTableDetailCollection.Add(child);
@@ -1265,6 +1267,7 @@ namespace Welririx.Resources.RateTable
                             if (nextEffectiveTo.CompareTo(previous) > 0)
                                 periodBegin = nextEffectiveTo;
 
+                            child = PeriodNode(child, p_rateTableDetailCollection);
                             child.EffectiveDate = periodBegin;
                             child.EffectiveToDate = periodEnd;
                             p_rateTableDetailCollection.Add(child);
@@ -1309,6 +1312,7 @@ namespace Welririx.Resources.RateTable
 
             if (res.IsSuccess && nextEffectiveToDate.CompareTo(CurrentProcess.EffectivePeriodEnd) != 0)
             {
+                child = PeriodNode(child, p_rRateTableDetailCollection);
                 periodBegin = CurrentProcess.EffectivePeriodBegin;
                 periodEnd = CurrentProcess.EffectivePeriodEnd;
 
@@ -1326,6 +1330,18 @@ namespace Welririx.Resources.RateTable
                 p_rRateTableDetailCollection.Add(child);
             }
             return res;
+        }
+
+        // The node itself while it is not in the list, else a copy of it that carries the next period's dates.
+        private IRateTableDetail PeriodNode(IRateTableDetail child, IList<IRateTableDetail> p_rateTableDetailCollection)
+        {
+            if (!p_rateTableDetailCollection.Contains(child))
+            {
+                return child;
+            }
+            IRateTableDetail periodNode = ServerApplication.NewComponent<IRateTableDetail>(UserInfo);
+            periodNode.CopyFrom(child, true);
+            return periodNode;
         }
 
         private Result CheckBillingPeriodRange(ref DateTime p_effective, ref DateTime p_effectiveTo)
@@ -1414,7 +1430,7 @@ namespace Welririx.Resources.RateTable
         {
             if( ( p_date != NullDefault.DateTimeDefault) && ( p_date.Year != p_year) )
             {
-                p_date = new DateTime( p_year, p_date.Month, p_date.Day, 0, 0, 0 );
+                p_date = p_date.Date.AddYears( p_year - p_date.Year );
             }
         }
         /// <summary>

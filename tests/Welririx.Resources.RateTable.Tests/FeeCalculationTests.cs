@@ -109,13 +109,15 @@ namespace Welririx.Resources.RateTable.Tests
 			Assert.Equal(350m, process.TotalChargeAmount);
 		}
 
-		[Fact]
-		public void RangeValueNodeIsChosenAmongItsOtherSiblingsByTheValue()
+		[Theory]
+		[InlineData("OTHER")]
+		[InlineData("other")]
+		public void RangeValueNodeIsChosenAmongItsOtherSiblingsByTheValue(string defaultNodeName)
 		{
 			RateTableSetup table = TestData.AddTable(_user, _code, Jan1);
 			foreach (double[] range in new[] { new[] { 0d, 100d, 1 }, new[] { 10000d, 200d, 2 }, new[] { 50000d, 300d, 3 } })
 			{
-				RateTableDetail node = Node(table, null, "OTHER", "Valuation", RateTableRateType.FlatRate, range[1]);
+				RateTableDetail node = Node(table, null, defaultNodeName, "Valuation", RateTableRateType.FlatRate, range[1]);
 				node.RangeValue = true;
 				node.RateStep1 = range[0];
 				node.SortOrder = (int)range[2];
@@ -138,6 +140,50 @@ namespace Welririx.Resources.RateTable.Tests
 			app.Link(contractor);
 			ArrayList parameters;
 			Assert.Equal(80m, Fee(app, out parameters));
+		}
+
+		[Fact]
+		public void RecurringNodeIsChargedForEachOfItsPeriods()
+		{
+			RateTableSetup table = TestData.AddTable(_user, _code, Jan1);
+			foreach (object[] node in new[] { new object[] { "Season", 310, Jan1, new DateTime(2024, 12, 31) }, new object[] { "Season", 620, new DateTime(2024, 3, 11), new DateTime(2024, 3, 20) },
+				new object[] { "Leap", 310, new DateTime(2024, 2, 29), new DateTime(2024, 3, 31) } })
+			{
+				RateTableDetail recurring = Node(table, null, (string)node[0], "OccupancyType", RateTableRateType.FlatRate, (int)node[1]);
+				recurring.IsRecurring = true;
+				recurring.EffectiveDate = (DateTime)node[2];
+				recurring.EffectiveToDate = (DateTime)node[3];
+				Assert.True(recurring.Update().IsSuccess);
+			}
+			// March at 310 a month but 11-20 March at 620: 1-11 March 110, 20-31 March 120, 11-20 March 200.
+			ArrayList parameters;
+			Assert.Equal(430m, Fee(App("OccupancyType", "Season"), out parameters));
+			// From 29 February every year: in 2025 from 28 February, so all of March.
+			BuildingApplication app = App("OccupancyType", "Leap");
+			ProcessCDR process = Process(app, new DateTime(2025, 3, 1), new DateTime(2025, 3, 31));
+			Result result = process.ProcessRateTableForBatchProcess(app, new ArrayList());
+			Assert.True(result.IsSuccess, result.Description);
+			Assert.Equal(310m, process.TotalChargeAmount);
+		}
+
+		[Fact]
+		public void NodeThatFailedLeavesNothingBehindForTheNextCalculation()
+		{
+			RateTableSetup table = TestData.AddTable(_user, _code, Jan1);
+			RateTableDetail unset = Node(table, null, "Unset", "OccupancyType", RateTableRateType.FlatRate, 100);
+			unset.IsProrateBase = true;
+			unset.UseForProrating = UseForProrating.CycleDays;
+			unset.CycleDays = 0;
+			Assert.True(unset.Update().IsSuccess);
+			Node(table, null, "B", "OccupancyType", RateTableRateType.FlatRate, 400);
+
+			BuildingApplication app = App("OccupancyType", "Unset");
+			ProcessCDR process = Process(app, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
+			Assert.False(process.ProcessRateTableForBatchProcess(app, new ArrayList()).IsSuccess);
+			app["OccupancyType"] = "B";
+			Result result = process.ProcessRateTableForBatchProcess(app, new ArrayList());
+			Assert.True(result.IsSuccess, result.Description);
+			Assert.Equal(400m, process.TotalChargeAmount);
 		}
 
 		[Fact]
@@ -232,10 +278,16 @@ namespace Welririx.Resources.RateTable.Tests
 			ICalculationDetailCollection details = null;
 			Result result = collection.ProcessRateTableWithCollection(app, ref details);
 			Assert.True(result.IsSuccess, result.Description);
-			ArrayList parameters;
+			CalculationDetailParameters sets = new CalculationDetailParameters();
+			ProcessCDR batch = Process(app, new DateTime(2024, 4, 1), new DateTime(2024, 4, 30));
+			result = batch.ProcessRateTableForBatchProcess(app, sets);
+			Assert.True(result.IsSuccess, result.Description);
 			// 1-20 April at 240 a month: 160; 21-30 April at 600 a month: 200
-			Assert.Equal(360m, Fee(app, out parameters, 4));
+			Assert.Equal(360m, batch.TotalChargeAmount);
 			Assert.Equal(360m, collection.TotalChargeAmount);
+			// Each table's details are kept, each parameter set tied to its own table's calculation.
+			Assert.Equal(2, details.Count);
+			Assert.Equal(2, sets.Cast<DBParameterCollection>().Select(sets.GetAssociatedTableCalculation).Where(c => c != null).Distinct().Count());
 		}
 	}
 }

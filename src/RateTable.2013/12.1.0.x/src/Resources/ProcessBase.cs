@@ -268,7 +268,7 @@ namespace Welririx.Resources.RateTable
             
             foreach (IRateTableSetup entry in setups)
             {
-                ArrayList newList = new ArrayList();
+                ArrayList newList = new CalculationDetailParameters();
 
                 RunInEffectiveDateContext(lastExpireDate, () => 
                     res += ProcessRateTableInternal(newList, setups, entry)
@@ -330,11 +330,11 @@ namespace Welririx.Resources.RateTable
 
             var setups = RateTableSetupCache.GetEffectiveObjects(_currentUser, EffectivePeriodBegin, EffectivePeriodEnd);
             DateTime? lastExpireDate = null;
+            ICalculationDetailCollection calcDetails = ServerApplication.NewComponent<ICalculationDetailCollection>(_currentUser);
 
             foreach (IRateTableSetup entry in setups)
             {
-                entry.CalcDetailCollection =
-                    ServerApplication.NewComponent<ICalculationDetailCollection>(_currentUser);
+                entry.CalcDetailCollection = calcDetails;
 
                 res += LoadGenericProperties(entry);
 

@@ -103,7 +103,7 @@ namespace Welririx.Resources.RateTable
             }
 
             string logEntry = string.Format("{0}{1}{2}", componentDescription, tableDescription, detailDescription);
-            RateTableLogEntry(string.Format("{0} : {1}", logEntry, format), parameters);
+            RateTableLogEntry(string.Format("{0} : {1}", logEntry.Replace("{", "{{").Replace("}", "}}"), format), parameters);
         }
 
         /// <summary>

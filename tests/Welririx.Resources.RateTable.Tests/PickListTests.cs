@@ -57,6 +57,11 @@ namespace Welririx.Resources.RateTable.Tests
 			AddMeterSize(size + 0.75, now.AddDays(-10), NullDefault.DateTimeDefault);
 			Assert.Equal(new[] { size, size + 0.75 }, MeterSizes(false, false, size));
 			Assert.Equal(new[] { size, size + 0.25, size + 0.5, size + 0.75 }, MeterSizes(true, true, size));
+
+			// Loaded sizes that Billing already has are not added to it again.
+			DataSet meters = null;
+			Assert.True(nodes.LoadNodeDetailListForMeters("Billing", "MeterSize.MeterSize", null, true, true, true, ref meters).IsSuccess);
+			Assert.Equal(new[] { size, size + 0.25, size + 0.5, size + 0.75 }, MeterSizes(true, true, size));
 		}
 
 		private static XElement Settings(string name)

@@ -37,8 +37,10 @@ namespace Welririx.Resources.RateTable.Tests
 			Assert.Equal(new[] { "OTHER:4" }, Tree(nodes));
 
 			bool exists;
-			Ok(nodes.ValidateNodeNameAndEffectiveDate(key, 0, a, "A1", Jan.AddYears(3), out exists));
+			Ok(nodes.ValidateNodeNameAndEffectiveDate(key, 0, a, "A1", Jan, out exists));
 			Assert.True(exists);
+			Ok(nodes.ValidateNodeNameAndEffectiveDate(key, 0, a, "A1", Jan.AddYears(3), out exists));
+			Assert.False(exists);
 			Ok(nodes.ValidateNodeNameAndEffectiveDate(key, a1.RateTableDetailKey, a, "A1", Jan, out exists));
 			Assert.False(exists);
 			a1.NewEffectiveDate = Jan;
@@ -61,6 +63,25 @@ namespace Welririx.Resources.RateTable.Tests
 			Ok(nodes.LoadParentRateTableDetails(key, 1));
 			Assert.Equal(new[] { "B:1", "B:2" }, Tree(nodes));
 			Assert.Equal(laterB.RateTableDetailKey, NodeKeys(nodes)[0]);
+		}
+
+		[Fact]
+		public void ChildNodesAreLoadedWithTheRangeValueDefaultNodes()
+		{
+			var user = User();
+			RateTableSetup setup = Setup(user);
+			RateTableDetail branch = Node(user, setup, 1, "A", 1);
+			Node(user, setup, branch.RateTableDetailKey, "C", 2);
+			foreach (int sortOrder in new[] { 3, 4 })
+			{
+				RateTableDetail range = NewNode(user, setup, branch.RateTableDetailKey, "OTHER");
+				range.SortOrder = sortOrder;
+				range.RangeValue = true;
+				Ok(range.Add());
+			}
+			RateTableDetailCollection nodes = (RateTableDetailCollection)ServerApplication.NewComponent<IRateTableDetailCollection>(user);
+			Ok(nodes.LoadChildRateTableDetails(setup.RateTableSetupKey, branch.RateTableDetailKey, "OTHER"));
+			Assert.Equal(new[] { "C:2", "OTHER:3", "OTHER:4" }, Tree(nodes));
 		}
 
 		[Fact]

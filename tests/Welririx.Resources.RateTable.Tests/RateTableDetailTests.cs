@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using Welririx.Core;
+using Welririx.Core.Data;
 using Xunit;
 using static Welririx.Resources.RateTable.Tests.QueryTestData;
 
@@ -64,6 +65,28 @@ namespace Welririx.Resources.RateTable.Tests
 			Assert.False(bad.Add().IsSuccess);
 			node.UOM = "Furlongs";
 			Assert.False(node.Update().IsSuccess);
+		}
+
+		[Fact]
+		public void ParentUpdateFailsAndEndsItsTransactionWhenAChildCannotTakeItsDate()
+		{
+			var user = User();
+			RateTableSetup setup = Setup(user);
+			RateTableDetail parent = Node(user, setup, 1, Unique("P"), 1);
+			RateTableDetail other = Node(user, setup, parent.RateTableDetailKey, "OTHER", 2);
+			// The child's unit has since been taken out of the settings, so the child cannot be saved.
+			int rows;
+			DBParameterCollection key = new DBParameterCollection();
+			key.Add(new DBParameter("@key", other.RateTableDetailKey));
+			Ok(DataServices.ExecNonQuery(user.GetProvider(), "UPDATE resources_ratetable.RATETABLEDETAIL SET UOM = 'Furlongs' WHERE RATETABLEDETAILKEY = @key", key, out rows));
+
+			parent.EffectiveDate = new DateTime(2024, 5, 1);
+			Assert.False(parent.Update().IsSuccess);
+			// No transaction is left open: what the user adds next is seen by another user.
+			IRateCode code = TestData.AddRateCode(user, RateCodeType.Water);
+			IRateCode seen = ServerApplication.NewComponent<IRateCode>(User());
+			seen.RateCodeKey = code.RateCodeKey;
+			Assert.False(seen.LoadByKey().IsNoDataFound);
 		}
 	}
 }

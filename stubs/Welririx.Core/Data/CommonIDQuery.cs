@@ -187,10 +187,12 @@ namespace Welririx.Core.Data
 				case ComparisonOperator.IsNotNull:
 					return expression + " IS NOT NULL";
 				case ComparisonOperator.InCollection:
+				case ComparisonOperator.NotInCollection:
+					bool not = operative.Operator == ComparisonOperator.NotInCollection;
 					List<string> members = new List<string>();
 					foreach (object member in (IEnumerable)operative.Value)
 						members.Add(Parameter(Value(member)));
-					return members.Count == 0 ? "1 = 0" : expression + " IN (" + string.Join(", ", members) + ")";
+					return members.Count == 0 ? (not ? "1 = 1" : "1 = 0") : expression + (not ? " NOT IN (" : " IN (") + string.Join(", ", members) + ")";
 				default:
 					throw new InvalidOperationException("Operator " + operative.Operator + " is not supported.");
 			}

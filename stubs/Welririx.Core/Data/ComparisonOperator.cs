@@ -18,6 +18,7 @@ namespace Welririx.Core.Data
 		Like,
 		NotEqual,
 		NotEqualTo,
-		NotEquals
+		NotEquals,
+		NotInCollection
 	}
 }

@@ -1725,7 +1725,7 @@ namespace Welririx.Resources.RateTable
 			FormulaLast = FormulaLast;
 			IsProrated = IsProrated;
             if (RateCode != null) checkResult = RateCode.CheckRequiredIDs();
-			if (this.RateCode.IsNullRec || IsNull("RATECODEKEY") || !checkResult.IsSuccess)
+			if (RateCode == null || this.RateCode.IsNullRec || IsNull("RATECODEKEY") || !checkResult.IsSuccess)
 			{
 				result = result.Add(checkResult);
 				result = result.Add(new Welririx.Core.Result(9327000, ResultSeverity.Severe, LoadLocalString("Component_ErrorRequired", new string[] {"RateCode", "RateTableSetup"})));

@@ -359,7 +359,12 @@ namespace Welririx.Resources.RateTable
 						//dates from parent node
 						if( rateTableDetail.RangeValue )
 						{
-							r += this.LoadDefaultNodes( p_rateTableSetupKey, p_branchKey, p_defaultNodeName ) ;
+							RateTableDetailCollection defaultNodes = (RateTableDetailCollection)ServerApplication.NewComponent( _RATETABLEDETAILSMoniker, base.UserInfo ) ;
+							r += defaultNodes.LoadDefaultNodes( p_rateTableSetupKey, p_branchKey, p_defaultNodeName ) ;
+							foreach ( IRateTableDetail defaultNode in defaultNodes )
+							{
+								r += this.Add( defaultNode ) ;
+							}
 						}
 						else // sub config
 						{
@@ -610,7 +615,7 @@ namespace Welririx.Resources.RateTable
 				{
 					if ( p_dEffectiveDate.Day.Equals( rateTableDetail.EffectiveDate.Day ) )
 					{
-						if ( p_dEffectiveDate.Month.Equals( rateTableDetail.EffectiveDate.Month ) )
+						if ( p_dEffectiveDate.Month.Equals( rateTableDetail.EffectiveDate.Month ) && p_dEffectiveDate.Year.Equals( rateTableDetail.EffectiveDate.Year ) )
 						{
 							bAlreadyExists = true ;
 						}
@@ -1058,15 +1063,15 @@ namespace Welririx.Resources.RateTable
 			condition.Add( new IDOperativeByCommonID( p_productFamily, p_dataSource, ComparisonOperator.IsNotNull, NullDefault.StringDefault ) ) ;
 			condition.Add( new IDOperativeByCommonID( p_productFamily, p_dataSource, ComparisonOperator.NotEqualTo, 0 ) ) ;
 
-			//colum key is in list of billing meter sizes if the count is greater than one
+			//colum key is not in list of billing meter sizes if the count is greater than one
 			if ( p_billingMeterSizes.Count > 1 )
 			{
-				condition.Add( new IDOperativeByCommonID( p_productFamily, p_dataSource, ComparisonOperator.InCollection, p_billingMeterSizes ) ) ;
+				condition.Add( new IDOperativeByCommonID( p_productFamily, p_dataSource, ComparisonOperator.NotInCollection, p_billingMeterSizes ) ) ;
 			}
 			//comounder only has 1 billing meter and count is equal to 1
 			else if ( p_billingMeterSizes.Count == 1 )
 			{
-				condition.Add( new IDOperativeByCommonID( p_productFamily, p_dataSource, ComparisonOperator.EqualTo, p_billingMeterSizes[0] ) ) ;
+				condition.Add( new IDOperativeByCommonID( p_productFamily, p_dataSource, ComparisonOperator.NotEqualTo, p_billingMeterSizes[0] ) ) ;
 			}
 
 			sort.Add( new IDOperativeByCommonID( p_productFamily, p_dataSource, OrderByDirection.Ascending ) ) ;

@@ -619,7 +619,7 @@ namespace Welririx.Resources.RateTable
 
             if (p_numberOfDecimals <= NullDefault.IntDefault)
             {
-                p_numberOfDecimals = p_rateTableDetail.RateForStep1.ToString().Length;
+                p_numberOfDecimals = Math.Min(15, (int)((decimal)p_rateTableDetail.RateForStep1).Scale);
             }
 
             if (p_rateTableDetail.RateType != RateTableRateType.FlatRate)
@@ -2183,10 +2183,10 @@ namespace Welririx.Resources.RateTable
 
             l_setupYear = RateTableSetup.EffectiveDate.Year;
 
-            l_dateStamp = new DateTime(l_setupYear, this.EffectiveDate.Month, this.EffectiveDate.Day);
+            l_dateStamp = this.EffectiveDate.Date.AddYears(l_setupYear - this.EffectiveDate.Year);
             this.EffectiveDate = l_dateStamp;
 
-            l_dateStamp = new DateTime(l_setupYear, this.EffectiveToDate.Month, this.EffectiveToDate.Day);
+            l_dateStamp = this.EffectiveToDate.Date.AddYears(l_setupYear - this.EffectiveToDate.Year);
             this.EffectiveToDate = l_dateStamp;
             int x, y;
             DateTime z;
@@ -2198,7 +2198,7 @@ namespace Welririx.Resources.RateTable
             {
                 x = this.RateTableSetup.EffectiveDate.Year;
                 y = x - 1;
-                z = new DateTime(y, this.EffectiveDate.Month, this.EffectiveDate.Day);
+                z = this.EffectiveDate.AddYears(y - this.EffectiveDate.Year);
                 this.EffectiveDate = z;
             }
             return l_Result;
@@ -2220,7 +2220,7 @@ namespace Welririx.Resources.RateTable
                 if (l_RateTableDetailCol != null)
                 {
                     l_RateTableDetailCol.Branch = this.RateTableDetailKey;
-                    l_RateTableDetailCol.Load();
+                    l_Result += l_RateTableDetailCol.Load();
 
                     foreach (IRateTableDetail l_RateTableDetail in l_RateTableDetailCol)
                     {
@@ -2230,7 +2230,7 @@ namespace Welririx.Resources.RateTable
                             && !l_RateTableDetail.NodeName.ToUpper().Equals(RateTableDetail._defaultNodeName.ToUpper())))
                         {
                             l_RateTableDetail.EffectiveDate = l_effectiveDate;
-                            l_RateTableDetail.Update();
+                            l_Result += l_RateTableDetail.Update();
                         }
 
                     }
@@ -2298,6 +2298,10 @@ namespace Welririx.Resources.RateTable
                         {
                             l_oResult = l_oResult.Add(base.RollBackTransaction(UpdateSavePoint));
                         }
+                    }
+                    else
+                    {
+                        l_oResult = l_oResult.Add(base.RollBackTransaction(UpdateSavePoint));
                     }
                 }
                 catch (Exception ex)

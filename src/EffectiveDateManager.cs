@@ -55,8 +55,7 @@ namespace Welririx.Resources.RateTable
             if (cachedDate != null && cachedDate <= requestedMinEffective)
                 return cachedDate;
 
-            DateTime requestedMinEffectiveDate = requestedMinEffective.Value;
-            return requestedMinEffectiveDate.Add(offset);
+            return requestedMinEffective.Value.Add(offset);
         }
 
         public static DateTime? GetMaxDateWithOffset(DateTime? cachedDate, DateTime? requestedMaxEffective, TimeSpan offset)
@@ -67,8 +66,7 @@ namespace Welririx.Resources.RateTable
             if (cachedDate != null && cachedDate >= requestedMaxEffective)
                 return cachedDate;
 
-            DateTime requestedMaxEffectiveDate = requestedMaxEffective.Value;
-            return requestedMaxEffectiveDate.Add(offset);
+            return requestedMaxEffective.Value.Add(offset);
         }
     }
 }

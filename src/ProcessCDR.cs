@@ -118,48 +118,48 @@ namespace Welririx.Resources.RateTable
 
 			if (p_moniker.CompareTo(_callingProcess.MonikerName) == 0)
 			{
-				p_component = (Welririx.Core.Business.IComponent)_callingProcess;
+				p_component = _callingProcess;
 			}
 			else
 			{
-				IEnhancedComponent p_linkedComponent = null;
+				IEnhancedComponent linkedComponent = null;
 				if (_callingProcess is Welririx.CDR.Building.IBuildingApplication)
 				{
 					_result = ((Welririx.CDR.Building.IBuildingApplication)_callingProcess).Application.GetLinkedAgencyComponent(
-						p_moniker, _callingProcess, out p_linkedComponent);
+						p_moniker, _callingProcess, out linkedComponent);
 				}
 				else if (_callingProcess is Welririx.CDR.BusinessLicense.ILicenseApplication)
 				{
 					_result = ((Welririx.CDR.BusinessLicense.ILicenseApplication)_callingProcess).Application.GetLinkedAgencyComponent(
-						p_moniker, _callingProcess, out p_linkedComponent);
+						p_moniker, _callingProcess, out linkedComponent);
 				}
 				else if (_callingProcess is Welririx.CDR.CodeEnforcement.ICase)
 				{
 					_result = ((Welririx.CDR.CodeEnforcement.ICase)_callingProcess).Application.GetLinkedAgencyComponent(
-						p_moniker, _callingProcess, out p_linkedComponent);
+						p_moniker, _callingProcess, out linkedComponent);
 				}
 				else if (_callingProcess is Welririx.CDR.Planning.IPlanningApplication)
 				{
 					_result = ((Welririx.CDR.Planning.IPlanningApplication)_callingProcess).Application.GetLinkedAgencyComponent(
-						p_moniker, _callingProcess, out p_linkedComponent);
+						p_moniker, _callingProcess, out linkedComponent);
 				}
 				else if (_callingProcess is Welririx.CDR.Project.IProjectApplication)
 				{
 					_result = ((Welririx.CDR.Project.IProjectApplication)_callingProcess).Application.GetLinkedAgencyComponent(
-						p_moniker, _callingProcess, out p_linkedComponent);
+						p_moniker, _callingProcess, out linkedComponent);
 				}
 				else if (_callingProcess is Welririx.CDR.TradeLicense.ITradeLicense)
 				{
 					_result = ((Welririx.CDR.TradeLicense.ITradeLicense)_callingProcess).Application.GetLinkedAgencyComponent(
-						p_moniker, _callingProcess, out p_linkedComponent);
+						p_moniker, _callingProcess, out linkedComponent);
 				}
 				else if (_callingProcess is Welririx.CDR.Use.IUseApplication)
 				{
 					_result = ((Welririx.CDR.Use.IUseApplication)_callingProcess).Application.GetLinkedAgencyComponent(
-						p_moniker, _callingProcess, out p_linkedComponent);
+						p_moniker, _callingProcess, out linkedComponent);
 				}
 
-				p_component = p_linkedComponent;
+				p_component = linkedComponent;
 
 			}
 

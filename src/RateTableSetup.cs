@@ -159,8 +159,8 @@ namespace Welririx.Resources.RateTable
                     UserInfo.BatchFlags |= ComponentBatchFlags.LogicalClone;
                     IRateTableSetup clonedRateTable = ServerApplication.NewComponent<IRateTableSetup>(UserInfo);
                     result += clonedRateTable.CopyFrom(this);
-                    clonedRateTable.MinimumCharge = clonedRateTable.MinimumCharge * ((Decimal)(Double) PercentIncrease / (decimal) 100 + 1);
-                    clonedRateTable.MaximumCharge = clonedRateTable.MaximumCharge * ((Decimal)(Double) PercentIncrease / (decimal) 100 + 1);
+                    clonedRateTable.MinimumCharge = clonedRateTable.MinimumCharge * ((Decimal) PercentIncrease / (decimal) 100 + 1);
+                    clonedRateTable.MaximumCharge = clonedRateTable.MaximumCharge * ((Decimal) PercentIncrease / (decimal) 100 + 1);
 
                     if (result.IsSuccess)
                     {
@@ -797,9 +797,8 @@ namespace Welririx.Resources.RateTable
         {
             Double finalAmount = NullDefault.DoubleDefault;
             _lastNodeAmount = p_chargeAmount;
-            RateDetailParentValue operation = p_parentValue;
 
-            switch (operation)
+            switch (p_parentValue)
             {
                 case RateDetailParentValue.Replace:
                     finalAmount = p_chargeAmount; 
@@ -1012,15 +1011,15 @@ namespace Welririx.Resources.RateTable
 
         private bool CheckUseOther(IRateTableDetail child)
         {
-            bool add = false;
+            bool useOther = false;
             if (_flagNodeFound[child.Branch.RateTableDetailKey] == null)
             {
                 if (child.NodeName.ToUpper() == _defaultNodeName.ToUpper())
                 {
-                    add = true;
+                    useOther = true;
                 }
             }
-            return add;
+            return useOther;
         }
 
         private Result ProcessDefaultNode(string p_searchNodeName, IRateTableDetail child, out IList<IRateTableDetail> p_rateTableDetailCollection)
@@ -1277,7 +1276,7 @@ namespace Welririx.Resources.RateTable
             }
             return res;
         }
-        private Result ProcessAPreviousNode(IEnumerable<IRateTableDetail> p_reccuringDetails, IRateTableDetail child, ref IList<IRateTableDetail> p_rRateTableDetailCollection)
+        private Result ProcessAPreviousNode(IEnumerable<IRateTableDetail> p_reccuringDetails, IRateTableDetail child, ref IList<IRateTableDetail> p_rateTableDetailCollection)
         {
             Result res = Result.Success;
 
@@ -1307,12 +1306,12 @@ namespace Welririx.Resources.RateTable
 
                 child.EffectiveDate = periodBegin;
                 child.EffectiveToDate = periodEnd;
-                p_rRateTableDetailCollection.Add(child);
+                p_rateTableDetailCollection.Add(child);
             }
 
             if (res.IsSuccess && nextEffectiveToDate.CompareTo(CurrentProcess.EffectivePeriodEnd) != 0)
             {
-                child = PeriodNode(child, p_rRateTableDetailCollection);
+                child = PeriodNode(child, p_rateTableDetailCollection);
                 periodBegin = CurrentProcess.EffectivePeriodBegin;
                 periodEnd = CurrentProcess.EffectivePeriodEnd;
 
@@ -1327,7 +1326,7 @@ namespace Welririx.Resources.RateTable
 
                 child.EffectiveDate = periodBegin;
                 child.EffectiveToDate = periodEnd;
-                p_rRateTableDetailCollection.Add(child);
+                p_rateTableDetailCollection.Add(child);
             }
             return res;
         }
@@ -1383,11 +1382,11 @@ namespace Welririx.Resources.RateTable
         {
             bool isEffective = false;
             int diffInYear = CurrentProcess.EffectivePeriodEnd.Year - p_effectiveToDate.Year;
-            int effDateDiff = p_effectiveDate.Year + diffInYear;
-            int effToDateDiff = p_effectiveToDate.Year + diffInYear;
+            int effDateYear = p_effectiveDate.Year + diffInYear;
+            int effToDateYear = p_effectiveToDate.Year + diffInYear;
 
-            AdjustYearForDates(ref p_effectiveDate, effDateDiff);
-            AdjustYearForDates(ref p_effectiveToDate, effToDateDiff);
+            AdjustYearForDates(ref p_effectiveDate, effDateYear);
+            AdjustYearForDates(ref p_effectiveToDate, effToDateYear);
 
             if (p_effectiveDate.CompareTo(CurrentProcess.EffectivePeriodBegin) < 0 &&
                 p_effectiveToDate.CompareTo(CurrentProcess.EffectivePeriodEnd) > 0)
@@ -1402,8 +1401,7 @@ namespace Welririx.Resources.RateTable
         {
             bool isEffDateInBillingPeriod = false;
 
-            DateTime p_periodBegin = CurrentProcess.EffectivePeriodBegin;
-            if (p_periodBegin.Year < CurrentProcess.EffectivePeriodEnd.Year)
+            if (CurrentProcess.EffectivePeriodBegin.Year < CurrentProcess.EffectivePeriodEnd.Year)
             {
                 if (p_effectiveDate.CompareTo(CurrentProcess.EffectivePeriodBegin) >= 0)
                 {
@@ -1562,11 +1560,11 @@ namespace Welririx.Resources.RateTable
                     else
                         result = result.Add(RollBackTransaction(AddSavePoint));
                 }
-                catch (Exception exceptionResult)
+                catch (Exception e)
                 {
                     result = result.Add(RollBackTransaction(AddSavePoint));
                     result = result.Add(new Result(2031,
-                        ResultSeverity.Error, exceptionResult));
+                        ResultSeverity.Error, e));
                 }
             }
             return result;

@@ -54,7 +54,7 @@ namespace Welririx.Resources.RateTable
 
         internal override IEnumerable<DateBoundCacheObjectWrapper<IRateTableSetup>> GetFilteredObjectsForDates(IAccessUser user, IEnumerable<DateBoundCacheObjectWrapper<IRateTableSetup>> cache, DateTime? minEffective, DateTime? maxEffective)
         {
-            return cache.Where(x => (!minEffective.HasValue || x.EffectiveUntil.Date >= minEffective.Value.Date) && (!maxEffective.HasValue || ((IRateTableSetupBase)x.DateBoundObject).EffectiveDate.Date <= maxEffective.Value.Date));
+            return cache.Where(x => (!minEffective.HasValue || x.EffectiveUntil.Date >= minEffective.Value.Date) && (!maxEffective.HasValue || x.DateBoundObject.EffectiveDate.Date <= maxEffective.Value.Date));
         }
 
         internal override IEnumerable<DateBoundCacheObjectWrapper<IRateTableSetup>> LoadEffectiveObjectsForDates(IAccessUser user, DateTime? minEffective, DateTime? maxEffective, DateTime? minRequestedDate, DateTime? maxRequestedDate)
@@ -80,7 +80,7 @@ namespace Welririx.Resources.RateTable
             }
             result.Assert();
 
-            if (minRequestedDate.HasValue && rts.All(x => minRequestedDate < ((IRateTableSetupBase)x.DateBoundObject).EffectiveDate))
+            if (minRequestedDate.HasValue && rts.All(x => minRequestedDate < x.DateBoundObject.EffectiveDate))
             {
                 result += new Result(this, 2073998L, ResultSeverity.Error, "No RateTable(s) found for RateCodeKey=" + RateCodeKey);
             }

@@ -95,12 +95,12 @@ namespace Welririx.Resources.RateTable
             search.Add(new IDOperativeByCommonID(_productFamily, "RateCode.CodeType", ComparisonOperator.Equals, p_codeType));
 
             SchemaLoader loader = new SchemaLoader(UserInfo.GetProvider());
-            CDBSchema pSchema = new CDBSchema();
+            CDBSchema schema = new CDBSchema();
             DataSource datasource = new DataSource();
 
-            result += loader.GenerateSchemaByCommonID(_productFamily, "RateCode", ref pSchema);
+            result += loader.GenerateSchemaByCommonID(_productFamily, "RateCode", ref schema);
             if (result.IsSuccess)
-                result += datasource.Init(pSchema, UserInfo.GetProvider());
+                result += datasource.Init(schema, UserInfo.GetProvider());
             
             if (result.IsSuccess)
             {

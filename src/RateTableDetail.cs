@@ -311,8 +311,7 @@ namespace Welririx.Resources.RateTable
             {
                 try
                 {
-                    IAccessUser l_AccessUser = UserInfo;
-                    l_AccessUser.BatchFlags |= ComponentBatchFlags.SkipEvents;
+                    UserInfo.BatchFlags |= ComponentBatchFlags.SkipEvents;
 
                     if (p_updateNodeBeforeClone)
                     {
@@ -370,7 +369,7 @@ namespace Welririx.Resources.RateTable
         public Result GetMaxSortOrderKey(int p_iRateTableSetupKey, out int p_iSortOrderKey)
         {
             Result l_oResult = Result.Success;
-            object oResult = null;
+            object l_maxSortOrder = null;
             p_iSortOrderKey = NullDefault.IntDefault;
 
             DBOperativeCollection l_DBOpsForChild = new DBOperativeCollection();
@@ -393,14 +392,14 @@ namespace Welririx.Resources.RateTable
                     l_oResult += l_oDataSource.Init(l_schema, this.UserInfo.GetProvider());
                     if (l_oResult.IsSuccess)
                     {
-                        l_oResult += l_oDataSource.SelectMax(l_DBOpsForChild, l_DBOpsForWhere, out oResult);
+                        l_oResult += l_oDataSource.SelectMax(l_DBOpsForChild, l_DBOpsForWhere, out l_maxSortOrder);
                     }
                 }
             }
 
-            if (l_oResult.IsSuccess && oResult != null)
+            if (l_oResult.IsSuccess && l_maxSortOrder != null)
             {
-                p_iSortOrderKey = Converter.CastToInt(oResult);
+                p_iSortOrderKey = Converter.CastToInt(l_maxSortOrder);
             }
 
             return l_oResult;
@@ -431,7 +430,7 @@ namespace Welririx.Resources.RateTable
             {
                 if (!l_result.IsNoDataFound)
                 {
-                    this.RateTableDetailKey = ((IRateTableDetail)l_RateTableDetailCol[0]).RateTableDetailKey;
+                    this.RateTableDetailKey = l_RateTableDetailCol[0].RateTableDetailKey;
                     l_result += this.LoadByKey();
                 }
             }
@@ -745,17 +744,17 @@ namespace Welririx.Resources.RateTable
 
         private void AppendCalculationDetailNonStringField(string p_fieldName, double p_fieldValue)
         {
-            this.FieldValues.Add(new DBParameter(p_fieldName, (double)p_fieldValue, DbType.Double));
+            this.FieldValues.Add(new DBParameter(p_fieldName, p_fieldValue, DbType.Double));
         }
 
         private void AppendCalculationDetailNonStringField(string p_fieldName, int p_fieldValue)
         {
-            this.FieldValues.Add(new DBParameter(p_fieldName, (int)p_fieldValue, DbType.Int32));
+            this.FieldValues.Add(new DBParameter(p_fieldName, p_fieldValue, DbType.Int32));
         }
 
         private void AppendCalculationDetailNonStringField(string p_fieldName, decimal p_fieldValue)
         {
-            this.FieldValues.Add(new DBParameter(p_fieldName, (decimal)p_fieldValue, DbType.Decimal));
+            this.FieldValues.Add(new DBParameter(p_fieldName, p_fieldValue, DbType.Decimal));
         }
 
         public Result CalculateNodeChargeAmount(IComponent p_component, int p_numberEffectiveDays, ref bool p_minimumChargeApplied, ref double p_originalAmount, ref double p_billedAmount, out ICalculationDetail p_calcDetail)
@@ -995,9 +994,7 @@ namespace Welririx.Resources.RateTable
                     this.ProrateSingleChargeAmount(ref p_originalAmount, ref p_billedAmount);
                 }
                 
-                double billedAmount = p_billedAmount;
-                l_Result += this.CheckMinMaxChargeAmount(ref billedAmount, ref p_minimumChargeApplied);
-                p_billedAmount = billedAmount;
+                l_Result += this.CheckMinMaxChargeAmount(ref p_billedAmount, ref p_minimumChargeApplied);
             }
             return l_Result;
         }
@@ -1169,9 +1166,9 @@ namespace Welririx.Resources.RateTable
         private double RoundUpToAmount(double p_dAmountToRound, int p_nRoundUpToValue)
         {
             double l_roundedAmount = 0;
-            double l_nRoundUpTo = p_dAmountToRound % p_nRoundUpToValue;
+            double l_remainder = p_dAmountToRound % p_nRoundUpToValue;
 
-            if (p_nRoundUpToValue > 1 && l_nRoundUpTo != NullDefault.DoubleDefault)
+            if (p_nRoundUpToValue > 1 && l_remainder != NullDefault.DoubleDefault)
             {
                 double l_modulus = p_dAmountToRound % p_nRoundUpToValue;
 
@@ -1228,7 +1225,7 @@ namespace Welririx.Resources.RateTable
             {
                 if (Value > 0)
                 {
-                    p_dChargeAmount = (double)((double)Value);
+                    p_dChargeAmount = (double)Value;
                     RateTableLogging.RateTableLogEntry(this, "Flat Rate Value = {0}", Value);
                 }
             }
@@ -1467,7 +1464,7 @@ namespace Welririx.Resources.RateTable
             return stepRate;
         }
 
-        private void GetStepUsageAndRate(IRateTableDetail p_objRateTable, int p_step, out double p_stepUsage, out double p_stepRate)
+        private void GetStepUsageAndRate(IRateTableDetail p_objRateTableDetail, int p_step, out double p_stepUsage, out double p_stepRate)
         {
             p_stepUsage = 0.0;
             p_stepRate = 0.0;
@@ -1475,53 +1472,53 @@ namespace Welririx.Resources.RateTable
             switch (p_step)
             {
                 case 1:
-                    p_stepUsage = p_objRateTable.RateStep1;
-                    p_stepRate = p_objRateTable.RateForStep1;
+                    p_stepUsage = p_objRateTableDetail.RateStep1;
+                    p_stepRate = p_objRateTableDetail.RateForStep1;
                     break;
 
                 case 2:
-                    p_stepUsage = p_objRateTable.RateStep2;
-                    p_stepRate = p_objRateTable.RateForStep2;
+                    p_stepUsage = p_objRateTableDetail.RateStep2;
+                    p_stepRate = p_objRateTableDetail.RateForStep2;
                     break;
 
                 case 3:
-                    p_stepUsage = p_objRateTable.RateStep3;
-                    p_stepRate = p_objRateTable.RateForStep3;
+                    p_stepUsage = p_objRateTableDetail.RateStep3;
+                    p_stepRate = p_objRateTableDetail.RateForStep3;
                     break;
 
                 case 4:
-                    p_stepUsage = p_objRateTable.RateStep4;
-                    p_stepRate = p_objRateTable.RateForStep4;
+                    p_stepUsage = p_objRateTableDetail.RateStep4;
+                    p_stepRate = p_objRateTableDetail.RateForStep4;
                     break;
 
                 case 5:
-                    p_stepUsage = p_objRateTable.RateStep5;
-                    p_stepRate = p_objRateTable.RateForStep5;
+                    p_stepUsage = p_objRateTableDetail.RateStep5;
+                    p_stepRate = p_objRateTableDetail.RateForStep5;
                     break;
 
                 case 6:
-                    p_stepUsage = p_objRateTable.RateStep6;
-                    p_stepRate = p_objRateTable.RateForStep6;
+                    p_stepUsage = p_objRateTableDetail.RateStep6;
+                    p_stepRate = p_objRateTableDetail.RateForStep6;
                     break;
 
                 case 7:
-                    p_stepUsage = p_objRateTable.RateStep7;
-                    p_stepRate = p_objRateTable.RateForStep7;
+                    p_stepUsage = p_objRateTableDetail.RateStep7;
+                    p_stepRate = p_objRateTableDetail.RateForStep7;
                     break;
 
                 case 8:
-                    p_stepUsage = p_objRateTable.RateStep8;
-                    p_stepRate = p_objRateTable.RateForStep8;
+                    p_stepUsage = p_objRateTableDetail.RateStep8;
+                    p_stepRate = p_objRateTableDetail.RateForStep8;
                     break;
 
                 case 9:
-                    p_stepUsage = p_objRateTable.RateStep9;
-                    p_stepRate = p_objRateTable.RateForStep9;
+                    p_stepUsage = p_objRateTableDetail.RateStep9;
+                    p_stepRate = p_objRateTableDetail.RateForStep9;
                     break;
 
                 case 10:
-                    p_stepUsage = p_objRateTable.RateStep10;
-                    p_stepRate = p_objRateTable.RateForStep10;
+                    p_stepUsage = p_objRateTableDetail.RateStep10;
+                    p_stepRate = p_objRateTableDetail.RateForStep10;
                     break;
                 default:
                     break;
@@ -1690,12 +1687,12 @@ namespace Welririx.Resources.RateTable
                 this.BenchMarkedUsage = lBenchMarkUsage;
 
                 // Get percent of consumption
-                double chargeableUsage = NullDefault.DoubleDefault;
+                double consumptionPercentage = NullDefault.DoubleDefault;
 
                 if (lchargeableUsage > NullDefault.DoubleDefault && lBenchMarkUsage > NullDefault.DoubleDefault)
                 {
-                    chargeableUsage = (lchargeableUsage / lBenchMarkUsage) * 100;
-                    this.RangePercentage = chargeableUsage;
+                    consumptionPercentage = (lchargeableUsage / lBenchMarkUsage) * 100;
+                    this.RangePercentage = consumptionPercentage;
                 }
 
                 double l_remainingPercentToBillUsage = lchargeableUsage;
@@ -1882,13 +1879,13 @@ namespace Welririx.Resources.RateTable
         {
             if (this.FieldValues != null)
             {
-                string p_fieldName = "@RTUSG" + p_step;
-                string p_fieldName2 = "@RTCHG" + p_step;
-                string p_fieldName3 = "@RTPRORATESTEP" + p_step;
+                string l_usageFieldName = "@RTUSG" + p_step;
+                string l_chargeFieldName = "@RTCHG" + p_step;
+                string l_proratedStepFieldName = "@RTPRORATESTEP" + p_step;
 
-                this.FindParameterToSetValue(p_fieldName, p_stepUsage);
-                this.FindParameterToSetValue(p_fieldName2, (double)p_stepChargeAmount);
-                this.FindParameterToSetValue(p_fieldName3, (double)p_proratedStepUsage);
+                this.FindParameterToSetValue(l_usageFieldName, p_stepUsage);
+                this.FindParameterToSetValue(l_chargeFieldName, p_stepChargeAmount);
+                this.FindParameterToSetValue(l_proratedStepFieldName, p_proratedStepUsage);
             }
             else if (this._calculationDetail != null)
             {
@@ -1902,61 +1899,61 @@ namespace Welririx.Resources.RateTable
             {
                 case 1:
                     p_calcDetail.FirstStepUsage = p_stepUsage;
-                    p_calcDetail.FirstStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.FirstStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedFirstStepUnits = p_proratedStepUsage;
                     break;
 
                 case 2:
                     p_calcDetail.SecondStepUsage = p_stepUsage;
-                    p_calcDetail.SecondStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.SecondStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedSecondStepUnits = p_proratedStepUsage;
                     break;
 
                 case 3:
                     p_calcDetail.ThirdStepUsage = p_stepUsage;
-                    p_calcDetail.ThirdStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.ThirdStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedThirdStepUnits = p_proratedStepUsage;
                     break;
 
                 case 4:
                     p_calcDetail.FourthStepUsage = p_stepUsage;
-                    p_calcDetail.FourthStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.FourthStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedFourthStepUnits = p_proratedStepUsage;
                     break;
 
                 case 5:
                     p_calcDetail.FifthStepUsage = p_stepUsage;
-                    p_calcDetail.FifthStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.FifthStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedFifthStepUnits = p_proratedStepUsage;
                     break;
 
                 case 6:
                     p_calcDetail.SixthStepUsage = p_stepUsage;
-                    p_calcDetail.SixthStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.SixthStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedSixthStepUnits = p_proratedStepUsage;
                     break;
 
                 case 7:
                     p_calcDetail.SeventhStepUsage = p_stepUsage;
-                    p_calcDetail.SeventhStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.SeventhStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedSeventhStepUnits = p_proratedStepUsage;
                     break;
 
                 case 8:
                     p_calcDetail.EighthStepUsage = p_stepUsage;
-                    p_calcDetail.EighthStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.EighthStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedEighthStepUnits = p_proratedStepUsage;
                     break;
 
                 case 9:
                     p_calcDetail.NinthStepUsage = p_stepUsage;
-                    p_calcDetail.NinthStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.NinthStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedNinthStepUnits = p_proratedStepUsage;
                     break;
 
                 case 10:
                     p_calcDetail.TenthStepUsage = p_stepUsage;
-                    p_calcDetail.TenthStepCharge = (decimal)(double)p_stepChargeAmount;
+                    p_calcDetail.TenthStepCharge = (decimal)p_stepChargeAmount;
                     p_calcDetail.ProratedTenthStepUnits = p_proratedStepUsage;
                     break;
                 default:
@@ -2138,15 +2135,15 @@ namespace Welririx.Resources.RateTable
             l_rateTableDetailCol.LoadParentRateTableDetails(this.RateTableSetup.RateTableSetupKey, this.Branch.RateTableDetailKey).Assert();
 
             //Retrieving Latest effective date among the children.
-            IRateTableDetail l_rateTable = (from t in l_rateTableDetailCol.Cast<IRateTableDetail>()
+            IRateTableDetail l_latestDetail = (from t in l_rateTableDetailCol.Cast<IRateTableDetail>()
                                             where t.NodeName == this.NodeName
                                             orderby t.EffectiveDate descending
                                             select t).FirstOrDefault();
-            if (l_rateTable != null)
+            if (l_latestDetail != null)
             {
-                if (l_rateTable.EffectiveDate.Date.CompareTo(ServerApplication.GetDateToday().Date) > 0)
+                if (l_latestDetail.EffectiveDate.Date.CompareTo(ServerApplication.GetDateToday().Date) > 0)
                 {
-                    l_effectiveDate = l_rateTable.EffectiveDate.AddDays(1);
+                    l_effectiveDate = l_latestDetail.EffectiveDate.AddDays(1);
                 }
             }
             else if (l_effectiveDate == NullDefault.DateTimeDefault || l_effectiveDate.CompareTo(DateTime.Today.Date) != 0)
@@ -2188,18 +2185,18 @@ namespace Welririx.Resources.RateTable
 
             l_dateStamp = this.EffectiveToDate.Date.AddYears(l_setupYear - this.EffectiveToDate.Year);
             this.EffectiveToDate = l_dateStamp;
-            int x, y;
-            DateTime z;
+            int l_setupEffectiveYear, l_priorYear;
+            DateTime l_priorYearDate;
             // When the start date comes after the end date set the start date one year prior
             if (this.EffectiveDate.Year== this.EffectiveToDate.Year && !(this.EffectiveDate.CompareTo(this.EffectiveToDate) <= 0 &&
                 //two part recurring
                 (this.EffectiveDate.Month != this.EffectiveToDate.Month || this.EffectiveDate.Day <= this.EffectiveToDate.Day ))) 
                 
             {
-                x = this.RateTableSetup.EffectiveDate.Year;
-                y = x - 1;
-                z = this.EffectiveDate.AddYears(y - this.EffectiveDate.Year);
-                this.EffectiveDate = z;
+                l_setupEffectiveYear = this.RateTableSetup.EffectiveDate.Year;
+                l_priorYear = l_setupEffectiveYear - 1;
+                l_priorYearDate = this.EffectiveDate.AddYears(l_priorYear - this.EffectiveDate.Year);
+                this.EffectiveDate = l_priorYearDate;
             }
             return l_Result;
         }

@@ -787,12 +787,12 @@ namespace Welririx.Resources.RateTable
 				{
 					for ( int i = 0 ; i < rateTableDetailCollection.Count ; i++ )
 					{
-                        ((IRateTableDetail)rateTableDetailCollection[i]).SortOrder = p_sortOrder;
+                        rateTableDetailCollection[i].SortOrder = p_sortOrder;
 
 						p_sortOrder = p_sortOrder + 1 ;
 
 						result += this.SortChildRateTableDetailNodes(	p_rateTableSetupKey, 
-																		((IRateTableDetail)rateTableDetailCollection[i]).RateTableDetailKey,
+																		rateTableDetailCollection[i].RateTableDetailKey,
 																		p_defaultNodeName,
 																		ref p_sortOrder ) ;
 						if ( !result.IsSuccess )

@@ -52,7 +52,7 @@ namespace Welririx.Resources.RateTable
 			}
 			set
 			{
-				bool l_markDirty = false;
+				bool l_notifyParent = false;
 				bool l_isDirty = false;
 				if (_calculationDetailBaseData.CALCULATIONDETAILKEY != value)
 				{
@@ -62,7 +62,7 @@ namespace Welririx.Resources.RateTable
 					IsValid = false;
                     IsLoaded = false;
 
-					l_markDirty = true;
+					l_notifyParent = true;
 				}
 
 				if (IsEmptyValue(value))
@@ -76,7 +76,7 @@ namespace Welririx.Resources.RateTable
 					_calculationDetailBaseData.CALCULATIONDETAILKEY = value;
 				}
 
-				if (l_markDirty)
+				if (l_notifyParent)
                 {
                     NotifyParent();
                 }

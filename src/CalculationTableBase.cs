@@ -220,7 +220,7 @@ namespace Welririx.Resources.RateTable
 				else
 				{
 					this._calculationTableBaseData.SetNotNull("FORMULAINPUT");
-					this._calculationTableBaseData.FORMULAINPUT = (decimal)Math.Round(value, 4);
+					this._calculationTableBaseData.FORMULAINPUT = Math.Round(value, 4);
 				}
 		
 				if (needsNotify)
@@ -373,7 +373,7 @@ namespace Welririx.Resources.RateTable
 				else
 				{
 					this._calculationTableBaseData.SetNotNull("FORMULAOUTPUT");
-					this._calculationTableBaseData.FORMULAOUTPUT = (decimal)Math.Round(value, 4);
+					this._calculationTableBaseData.FORMULAOUTPUT = Math.Round(value, 4);
 				}
 		
 				if (needsNotify)
@@ -475,7 +475,7 @@ namespace Welririx.Resources.RateTable
 				else
 				{
 					this._calculationTableBaseData.SetNotNull("MAXIMUMCHARGE");
-					this._calculationTableBaseData.MAXIMUMCHARGE = (decimal)Math.Round(value, 4);
+					this._calculationTableBaseData.MAXIMUMCHARGE = Math.Round(value, 4);
 				}
 		
 				if (needsNotify)
@@ -577,7 +577,7 @@ namespace Welririx.Resources.RateTable
 				else
 				{
 					this._calculationTableBaseData.SetNotNull("MINIMUMCHARGE");
-					this._calculationTableBaseData.MINIMUMCHARGE = (decimal)Math.Round(value, 4);
+					this._calculationTableBaseData.MINIMUMCHARGE = Math.Round(value, 4);
 				}
 		
 				if (needsNotify)
@@ -1641,7 +1641,7 @@ namespace Welririx.Resources.RateTable
 						if ((System.Decimal) value != this._calculationTableBaseData.FORMULAINPUT)
 						{
 							this._calculationTableBaseData.SetDirty("FORMULAINPUT");
-							this._calculationTableBaseData.FORMULAINPUT = (decimal)Math.Round((decimal) value, 4);
+							this._calculationTableBaseData.FORMULAINPUT = Math.Round((decimal) value, 4);
 							this.InternalOnPropertyChanged("FORMULAINPUT", this._calculationTableBaseData.FORMULAINPUT);
 						}
                         if (Component.IsEmptyValue(value))
@@ -1716,7 +1716,7 @@ namespace Welririx.Resources.RateTable
 						if ((System.Decimal) value != this._calculationTableBaseData.FORMULAOUTPUT)
 						{
 							this._calculationTableBaseData.SetDirty("FORMULAOUTPUT");
-							this._calculationTableBaseData.FORMULAOUTPUT = (decimal)Math.Round((decimal) value, 4);
+							this._calculationTableBaseData.FORMULAOUTPUT = Math.Round((decimal) value, 4);
 							this.InternalOnPropertyChanged("FORMULAOUTPUT", this._calculationTableBaseData.FORMULAOUTPUT);
 						}
                         if (Component.IsEmptyValue(value))
@@ -1766,7 +1766,7 @@ namespace Welririx.Resources.RateTable
 						if ((System.Decimal) value != this._calculationTableBaseData.MAXIMUMCHARGE)
 						{
 							this._calculationTableBaseData.SetDirty("MAXIMUMCHARGE");
-							this._calculationTableBaseData.MAXIMUMCHARGE = (decimal)Math.Round((decimal) value, 4);
+							this._calculationTableBaseData.MAXIMUMCHARGE = Math.Round((decimal) value, 4);
 							this.InternalOnPropertyChanged("MAXIMUMCHARGE", this._calculationTableBaseData.MAXIMUMCHARGE);
 						}
                         if (Component.IsEmptyValue(value))
@@ -1816,7 +1816,7 @@ namespace Welririx.Resources.RateTable
 						if ((System.Decimal) value != this._calculationTableBaseData.MINIMUMCHARGE)
 						{
 							this._calculationTableBaseData.SetDirty("MINIMUMCHARGE");
-							this._calculationTableBaseData.MINIMUMCHARGE = (decimal)Math.Round((decimal) value, 4);
+							this._calculationTableBaseData.MINIMUMCHARGE = Math.Round((decimal) value, 4);
 							this.InternalOnPropertyChanged("MINIMUMCHARGE", this._calculationTableBaseData.MINIMUMCHARGE);
 						}
                         if (Component.IsEmptyValue(value))

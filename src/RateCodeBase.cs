@@ -546,8 +546,7 @@ namespace Welririx.Resources.RateTable
 		public override Result SetDataValue(string name, object value)
 		{
 			Result oResult = Result.Success;
-			string sName = name.ToUpper();
-			switch (sName)
+			switch (name.ToUpper())
 			{			
 				case "ADDBY":
 				{

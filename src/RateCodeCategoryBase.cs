@@ -1,6 +1,6 @@
 using Welririx.Core;
 using Welririx.Core.Business;
-using H = Welririx.Core.Data;
+using Welririx.Core.Data;
 using System;
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;
@@ -15,7 +15,7 @@ namespace Welririx.Resources.RateTable
     [GeneratedCode(@"Dorveren Global Solutions - Dorveren Public Sector Rev 8.4.0.0", "8.4.0.0")]
     public abstract class RateCodeCategoryBase: Component, IRateCodeCategoryBase
     {
-        protected static H.SchemaTable m_SchemaTable;
+        protected static SchemaTable m_SchemaTable;
         private static System.Object m_SchemaTableSync = new System.Object();
         private RateCodeCategoryBaseData _rateCodeCategoryBaseData = new RateCodeCategoryBaseData();
 
@@ -27,13 +27,13 @@ namespace Welririx.Resources.RateTable
             this.m_sTableName = "RateCodeCategory";
 
             //Construct a key list to distinguish a unique record
-            KeyColumns.Add(new H.DBRef(m_sTableName, "RATECODECATEGORYKEY"));
+            KeyColumns.Add(new DBRef(m_sTableName, "RATECODECATEGORYKEY"));
 
-            IDColumns.Add(new H.DBRef(m_sTableName, "CATEGORYNAME"));
-            IDColumns.Add(new H.DBRef(m_sTableName, "RATECODETYPE"));
-            IDColumns.Add(new H.DBRef(m_sTableName, "SORTORDER"));
+            IDColumns.Add(new DBRef(m_sTableName, "CATEGORYNAME"));
+            IDColumns.Add(new DBRef(m_sTableName, "RATECODETYPE"));
+            IDColumns.Add(new DBRef(m_sTableName, "SORTORDER"));
 
-            ParentLinkages.Add(new H.DBParentLinkage(@"CHILDKEY", @"RATECODECATEGORYKEY", @"RateCodeCategory"));
+            ParentLinkages.Add(new DBParentLinkage(@"CHILDKEY", @"RATECODECATEGORYKEY", @"RateCodeCategory"));
             SetDefaultValues();
         }
 
@@ -48,13 +48,13 @@ namespace Welririx.Resources.RateTable
             this.m_sTableName = "RateCodeCategory";
 
             //Construct a key list to distinguish a unique record
-            KeyColumns.Add(new H.DBRef(m_sTableName, "RATECODECATEGORYKEY"));
+            KeyColumns.Add(new DBRef(m_sTableName, "RATECODECATEGORYKEY"));
 
-            IDColumns.Add(new H.DBRef(m_sTableName, "CATEGORYNAME"));
-            IDColumns.Add(new H.DBRef(m_sTableName, "RATECODETYPE"));
-            IDColumns.Add(new H.DBRef(m_sTableName, "SORTORDER"));
+            IDColumns.Add(new DBRef(m_sTableName, "CATEGORYNAME"));
+            IDColumns.Add(new DBRef(m_sTableName, "RATECODETYPE"));
+            IDColumns.Add(new DBRef(m_sTableName, "SORTORDER"));
 
-            ParentLinkages.Add(new H.DBParentLinkage(@"CHILDKEY", @"RATECODECATEGORYKEY", @"RateCodeCategory"));
+            ParentLinkages.Add(new DBParentLinkage(@"CHILDKEY", @"RATECODECATEGORYKEY", @"RateCodeCategory"));
             SetDefaultValues();
         }
 
@@ -518,7 +518,7 @@ namespace Welririx.Resources.RateTable
         /// </summary>
         /// <param name="oFKRelationships">The list of Foreign Key Relationships to be populated
         /// by this function.</param>
-        public static Result GetFKRelationships( ref H.RelationPool oFKRelationships)
+        public static Result GetFKRelationships( ref RelationPool oFKRelationships)
         {
             Result oResult = Result.Success;
             if (!oFKRelationships.ContainsKey("FK_RCCAT_PARENT1"))
@@ -540,7 +540,7 @@ namespace Welririx.Resources.RateTable
         /// referenced by this component.  Call this method via the <c>Schema</c> property to take
         /// advantage of caching.
         /// </summary>
-        public static Result GetSchemaTable(out H.SchemaTable oTable)
+        public static Result GetSchemaTable(out SchemaTable oTable)
         {
             Result oResult = Result.Success;
             if (m_SchemaTable == null )
@@ -550,18 +550,18 @@ namespace Welririx.Resources.RateTable
                 {
                     if (m_SchemaTable == null )
                     {
-                        oTable = new H.SchemaTable();
+                        oTable = new SchemaTable();
                         oTable.Name = "RateCodeCategory";
                         oTable.Owner = "Resources_RateTable";
                         oTable.CommonID = "RateCodeCategory";
                         oTable.ProductFamily = "Resources.RateTable";
                         oTable.HasNullRec = true;
                         oTable.Moniker = "Welririx.Resources.RateTable.RateCodeCategory";
-                        oTable.TableType = H.TableType.StandardTable;
+                        oTable.TableType = TableType.StandardTable;
                         
                         // Add all child schema columns
-                        H.SchemaColumn oColumn;
-                        oColumn = new H.SchemaColumn();
+                        SchemaColumn oColumn;
+                        oColumn = new SchemaColumn();
                         oColumn.Name = "ADDBY";
                         oColumn.CommonID = "AddedBy";
                         oColumn.DataType = "V";
@@ -572,7 +572,7 @@ namespace Welririx.Resources.RateTable
                         oColumn.DefaultValue = "";
                         oColumn.HasCheckConstraint = false;
                         oTable.Columns.Add("ADDBY", oColumn);
-                        oColumn = new H.SchemaColumn();
+                        oColumn = new SchemaColumn();
                         oColumn.Name = "ADDDTTM";
                         oColumn.CommonID = "AddedDateTime";
                         oColumn.DataType = "T";
@@ -583,7 +583,7 @@ namespace Welririx.Resources.RateTable
                         oColumn.DefaultValue = "GETDATE()";
                         oColumn.HasCheckConstraint = false;
                         oTable.Columns.Add("ADDDTTM", oColumn);
-                        oColumn = new H.SchemaColumn();
+                        oColumn = new SchemaColumn();
                         oColumn.Name = "CATEGORYNAME";
                         oColumn.CommonID = "CategoryName";
                         oColumn.DataType = "V";
@@ -596,7 +596,7 @@ namespace Welririx.Resources.RateTable
                         oColumn.Key = "UNIQUE";
                         oTable.UniqueConstraintColl.Add("CategoryName");
                         oTable.Columns.Add("CATEGORYNAME", oColumn);
-                        oColumn = new H.SchemaColumn();
+                        oColumn = new SchemaColumn();
                         oColumn.Name = "CHILDKEY";
                         oColumn.CommonID = "Child";
                         oColumn.DataType = "I";
@@ -610,7 +610,7 @@ namespace Welririx.Resources.RateTable
                         oColumn.FKeyAsCommonID = "Resources.RateTable.RateCodeCategory";
                         oColumn.FKeyColName = "RATECODECATEGORYKEY";
                         oTable.Columns.Add("CHILDKEY", oColumn);
-                        oColumn = new H.SchemaColumn();
+                        oColumn = new SchemaColumn();
                         oColumn.Name = "MODBY";
                         oColumn.CommonID = "LastModifiedBy";
                         oColumn.DataType = "V";
@@ -621,7 +621,7 @@ namespace Welririx.Resources.RateTable
                         oColumn.DefaultValue = "";
                         oColumn.HasCheckConstraint = false;
                         oTable.Columns.Add("MODBY", oColumn);
-                        oColumn = new H.SchemaColumn();
+                        oColumn = new SchemaColumn();
                         oColumn.Name = "MODDTTM";
                         oColumn.CommonID = "LastModifiedDateTime";
                         oColumn.DataType = "T";
@@ -632,7 +632,7 @@ namespace Welririx.Resources.RateTable
                         oColumn.DefaultValue = "";
                         oColumn.HasCheckConstraint = false;
                         oTable.Columns.Add("MODDTTM", oColumn);
-                        oColumn = new H.SchemaColumn();
+                        oColumn = new SchemaColumn();
                         oColumn.Name = "RATECODECATEGORYKEY";
                         oColumn.CommonID = "RateCodeCategoryKey";
                         oColumn.DataType = "I";
@@ -646,7 +646,7 @@ namespace Welririx.Resources.RateTable
                         oColumn.RefTable = "ZEQ_RateCodeCategory";
                         oTable.PrimaryKeyColl.Add("RATECODECATEGORYKEY");
                         oTable.Columns.Add("RATECODECATEGORYKEY", oColumn);
-                        oColumn = new H.SchemaColumn();
+                        oColumn = new SchemaColumn();
                         oColumn.Name = "RATECODETYPE";
                         oColumn.CommonID = "RateCodeType";
                         oColumn.DataType = "I";
@@ -659,7 +659,7 @@ namespace Welririx.Resources.RateTable
                         oColumn.Key = "UNIQUE";
                         oTable.UniqueConstraintColl.Add("RateCodeType");
                         oTable.Columns.Add("RATECODETYPE", oColumn);
-                        oColumn = new H.SchemaColumn();
+                        oColumn = new SchemaColumn();
                         oColumn.Name = "SORTORDER";
                         oColumn.CommonID = "SortOrder";
                         oColumn.DataType = "I";

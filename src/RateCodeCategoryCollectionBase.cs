@@ -233,7 +233,6 @@ namespace Welririx.Resources.RateTable
     public override Result SetDataValue(string name, object value)
     {
       Result result = Result.Success;
-      Type propType;
       switch ( name.ToUpper() )
       {
         case "CHILDKEY":
@@ -254,10 +253,9 @@ namespace Welririx.Resources.RateTable
           else
           {
             // Wrong data type passed in, try to take action
-            propType = typeof(Int32);
             result = new Result(28011L,
               ResultSeverity.Error, 
-              LoadLocalString("Component_ErrorInvalidValue", name, propType.ToString(), Convert.ToString(value)));
+              LoadLocalString("Component_ErrorInvalidValue", name, typeof(Int32).ToString(), Convert.ToString(value)));
           }
           break;
       case "RATECODECATEGORYKEY":
@@ -280,10 +278,9 @@ namespace Welririx.Resources.RateTable
           else
           {
             // Wrong data type passed in, try to take action
-            propType = typeof(Int32);
             result = new Result(28011L,
               ResultSeverity.Error, 
-              LoadLocalString("Component_ErrorInvalidValue", name, propType.ToString(), Convert.ToString(value)));
+              LoadLocalString("Component_ErrorInvalidValue", name, typeof(Int32).ToString(), Convert.ToString(value)));
           }
           break;
         default:
@@ -305,8 +302,8 @@ namespace Welririx.Resources.RateTable
       _rateCodeCategoryBaseData.MODBY =  NullDefault.StringDefault;
       _rateCodeCategoryBaseData.MODDTTM =  NullDefault.DateTimeDefault;
       _rateCodeCategoryBaseData.RATECODECATEGORYKEY =  NullDefault.IntDefault;
-      _rateCodeCategoryBaseData.RATECODETYPE = (int)1;
-      _rateCodeCategoryBaseData.SORTORDER = (int)0;
+      _rateCodeCategoryBaseData.RATECODETYPE = 1;
+      _rateCodeCategoryBaseData.SORTORDER = 0;
       base.SetDefaultValues();
     }
     

@@ -78,16 +78,16 @@ public static class Program
 			Console.WriteLine("  refused: " + e.Result.Description);
 			return;
 		}
-		foreach (DBParameterCollection node in charged)
-			foreach (DBParameter field in node)
+		foreach (DBParameterCollection parameters in charged)
+			foreach (DBParameter field in parameters)
 				if (field.ParameterName == "@RATETABLEDETAILKEY")
-					Console.WriteLine("  node {0}: {1:N2}", field.Value, FullAmount(node));
+					Console.WriteLine("  node {0}: {1:N2}", field.Value, FullAmount(parameters));
 		Console.WriteLine("  fee {0:N2}", process.TotalChargeAmount);
 	}
 
-	private static decimal FullAmount(DBParameterCollection node)
+	private static decimal FullAmount(DBParameterCollection parameters)
 	{
-		foreach (DBParameter field in node)
+		foreach (DBParameter field in parameters)
 			if (field.ParameterName == "@FULLAMT")
 				return Convert.ToDecimal(field.Value);
 		return 0m;

@@ -100,11 +100,10 @@ namespace Welririx.Resources.RateTable.Tests
 			tiers.RateForStep3 = 0.25;
 			Assert.True(tiers.Update().IsSuccess);
 
-			ArrayList parameters;
 			BuildingApplication app = App("SquareFootage", 700);
 			ProcessCDR process = Process(app, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
 			process.RangeBasedUnits = 700;
-			Assert.True(process.ProcessRateTableForBatchProcess(app, parameters = new ArrayList()).IsSuccess);
+			Assert.True(process.ProcessRateTableForBatchProcess(app, new ArrayList()).IsSuccess);
 			// 100 x 1.00 + 400 x 0.50 + 200 x 0.25
 			Assert.Equal(350m, process.TotalChargeAmount);
 		}
@@ -146,13 +145,13 @@ namespace Welririx.Resources.RateTable.Tests
 		public void RecurringNodeIsChargedForEachOfItsPeriods()
 		{
 			RateTableSetup table = TestData.AddTable(_user, _code, Jan1);
-			foreach (object[] node in new[] { new object[] { "Season", 310, Jan1, new DateTime(2024, 12, 31) }, new object[] { "Season", 620, new DateTime(2024, 3, 11), new DateTime(2024, 3, 20) },
+			foreach (object[] nodeData in new[] { new object[] { "Season", 310, Jan1, new DateTime(2024, 12, 31) }, new object[] { "Season", 620, new DateTime(2024, 3, 11), new DateTime(2024, 3, 20) },
 				new object[] { "Leap", 310, new DateTime(2024, 2, 29), new DateTime(2024, 3, 31) } })
 			{
-				RateTableDetail recurring = Node(table, null, (string)node[0], "OccupancyType", RateTableRateType.FlatRate, (int)node[1]);
+				RateTableDetail recurring = Node(table, null, (string)nodeData[0], "OccupancyType", RateTableRateType.FlatRate, (int)nodeData[1]);
 				recurring.IsRecurring = true;
-				recurring.EffectiveDate = (DateTime)node[2];
-				recurring.EffectiveToDate = (DateTime)node[3];
+				recurring.EffectiveDate = (DateTime)nodeData[2];
+				recurring.EffectiveToDate = (DateTime)nodeData[3];
 				Assert.True(recurring.Update().IsSuccess);
 			}
 			// March at 310 a month but 11-20 March at 620: 1-11 March 110, 20-31 March 120, 11-20 March 200.

@@ -76,9 +76,9 @@ namespace Welririx.Resources.RateTable.Tests
 			RateTableDetail other = Node(user, setup, parent.RateTableDetailKey, "OTHER", 2);
 			// The child's unit has since been taken out of the settings, so the child cannot be saved.
 			int rows;
-			DBParameterCollection key = new DBParameterCollection();
-			key.Add(new DBParameter("@key", other.RateTableDetailKey));
-			Ok(DataServices.ExecNonQuery(user.GetProvider(), "UPDATE resources_ratetable.RATETABLEDETAIL SET UOM = 'Furlongs' WHERE RATETABLEDETAILKEY = @key", key, out rows));
+			DBParameterCollection parameters = new DBParameterCollection();
+			parameters.Add(new DBParameter("@key", other.RateTableDetailKey));
+			Ok(DataServices.ExecNonQuery(user.GetProvider(), "UPDATE resources_ratetable.RATETABLEDETAIL SET UOM = 'Furlongs' WHERE RATETABLEDETAILKEY = @key", parameters, out rows));
 
 			parent.EffectiveDate = new DateTime(2024, 5, 1);
 			Assert.False(parent.Update().IsSuccess);

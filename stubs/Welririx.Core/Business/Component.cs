@@ -368,9 +368,9 @@ namespace Welririx.Core.Business
 			object value = Data.GetColumnValue(column);
 			if (value == DBNull.Value)
 			{
-				object field = Data.GetField(column).GetValue(UnderlyingDataStore);
-				if (!IsEmptyValue(field))
-					value = field;
+				object fieldValue = Data.GetField(column).GetValue(UnderlyingDataStore);
+				if (!IsEmptyValue(fieldValue))
+					value = fieldValue;
 			}
 			return value;
 		}

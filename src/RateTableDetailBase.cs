@@ -79,7 +79,7 @@ namespace Welririx.Resources.RateTable
 			public override int GetColumnIndex(string name)
 			{
 				int result = - 1;
-				switch (Convert.ToString(name).ToUpper())
+				switch (name.ToUpper())
 				{
 					case "ADDBY": 
 						result = 0;
@@ -2362,7 +2362,7 @@ namespace Welririx.Resources.RateTable
 		{
 			object result = null;
 
-			switch (Convert.ToString(name).ToUpper())
+			switch (name.ToUpper())
 			{
 				case "ADDBY": 
 					if (CanAutoLoad(name))
@@ -3524,7 +3524,7 @@ namespace Welririx.Resources.RateTable
 		{
 			Result result = Result.Success;
 
-			switch (Convert.ToString(name).ToUpper())
+			switch (name.ToUpper())
 			{
 				case "ADDBY": 
 					if (CanAutoLoad(name))

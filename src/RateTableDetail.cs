@@ -2185,7 +2185,7 @@ namespace Welririx.Resources.RateTable
 
             l_dateStamp = this.EffectiveToDate.Date.AddYears(l_setupYear - this.EffectiveToDate.Year);
             this.EffectiveToDate = l_dateStamp;
-            int l_setupEffectiveYear, l_priorYear;
+            int l_priorYear;
             DateTime l_priorYearDate;
             // When the start date comes after the end date set the start date one year prior
             if (this.EffectiveDate.Year== this.EffectiveToDate.Year && !(this.EffectiveDate.CompareTo(this.EffectiveToDate) <= 0 &&
@@ -2193,8 +2193,7 @@ namespace Welririx.Resources.RateTable
                 (this.EffectiveDate.Month != this.EffectiveToDate.Month || this.EffectiveDate.Day <= this.EffectiveToDate.Day ))) 
                 
             {
-                l_setupEffectiveYear = this.RateTableSetup.EffectiveDate.Year;
-                l_priorYear = l_setupEffectiveYear - 1;
+                l_priorYear = l_setupYear - 1;
                 l_priorYearDate = this.EffectiveDate.AddYears(l_priorYear - this.EffectiveDate.Year);
                 this.EffectiveDate = l_priorYearDate;
             }
